@@ -31,7 +31,7 @@ internal partial class Module1
 	internal static f.Progress initializedPerAppDomain;
 
 	[FixedAddressValueType]
-	internal unsafe static delegate*<void>* __onexitend_app_domain;
+	internal unsafe static void* __onexitend_app_domain;
 
 	[FixedAddressValueType]
 	internal unsafe static void* lockHandle;
@@ -43,7 +43,7 @@ internal partial class Module1
 	internal static ulong __exit_list_size_app_domain;
 
 	[FixedAddressValueType]
-	internal unsafe static delegate*<void>* __onexitbegin_app_domain;
+	internal unsafe static void* __onexitbegin_app_domain;
 
 	[DllImport("KERNEL32.dll", EntryPoint = "DecodePointer")]
 	[SuppressUnmanagedCodeSecurity]
@@ -57,45 +57,47 @@ internal partial class Module1
 	[SecurityCritical]
 	public unsafe static extern void* EncodePointer(void* _Ptr);
 
-	[DllImport("", EntryPoint = "?_invalid_parameter_noinfo_noreturn@@YAXXZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("msvcrt.dll", EntryPoint = "?_invalid_parameter_noinfo_noreturn@@YAXXZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern void _invalid_parameter_noinfo_noreturn();
 
-	[DllImport("", EntryPoint = "_CxxThrowException", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "_CxxThrowException", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
 
-	[DllImport("", EntryPoint = "__ExceptionPtrDestroy", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "__ExceptionPtrDestroy", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void __ExceptionPtrDestroy(void* p0);
 
+	[DllImport("msvcrt.dll", EntryPoint = "??3@YAXPEAX_K@Z", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void delete(void* p0, ulong p1);
 
-	[DllImport("", EntryPoint = "__std_exception_copy", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "__std_exception_copy", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void __std_exception_copy(__std_exception_data* p0, __std_exception_data* p1);
 
-	[DllImport("", EntryPoint = "?_raise@@YAXPEBD@Z", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "?_raise@@YAXPEBD@Z", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void RaiseError(sbyte* p0);
 
-	[DllImport("", EntryPoint = "__ExceptionPtrCopy", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "__ExceptionPtrCopy", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void __ExceptionPtrCopy(void* p0, void* p1);
 
+	[DllImport("msvcrt.dll", EntryPoint = "??2@YAPEAX_K@Z", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void* @new(ulong p0);
 
-	[DllImport("", EntryPoint = "memmove", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("msvcrt.dll", EntryPoint = "memmove", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void* memmove(void* p0, void* p1, ulong p2);
@@ -104,181 +106,187 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void ReleaseBlock(void* p0, ulong p1);
 
-	[DllImport("", EntryPoint = "__std_exception_destroy", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "__std_exception_destroy", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void __std_exception_destroy(__std_exception_data* p0);
 
+	[DllImport("msvcrt.dll", EntryPoint = "vsnprintf", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int vsnprintf(sbyte* p0, ulong p1, sbyte* p2, sbyte* p3);
 
-	[DllImport("", EntryPoint = "?_Getcvt@_Locinfo@std@@QEBA?AV_Cvtvec@2@XZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "?_Getcvt@_Locinfo@std@@QEBA?AV_Cvtvec@2@XZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern _Cvtvec* GetCvt(std._Locinfo* p0, _Cvtvec* p1);
 
-	[DllImport("", EntryPoint = "?_W_Getdateorder@_Locinfo@std@@QEBA_WXZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "?_W_Getdateorder@_Locinfo@std@@QEBA_WXZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern ushort* GetDateOrder(std._Locinfo* p0);
 
-	[DllImport("", EntryPoint = "?_W_Getlconv@_Locinfo@std@@QEBAPEA_WXZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "?_W_Getlconv@_Locinfo@std@@QEBAPEA_WXZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern ushort* GetLconv(std._Locinfo* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int SetIosFlags(std.ios_base* p0, int p1, int p2);
 
-	[DllImport("", EntryPoint = "??1uncaught_exception@std@@QEAA@XZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "??1uncaught_exception@std@@QEAA@XZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DestroyUncaughtException(std.hs* p0);
 
-	[DllImport("", EntryPoint = "??0uncaught_exception@std@@QEAA@AEBV01@@Z", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "??0uncaught_exception@std@@QEAA@AEBV01@@Z", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern std.hw* CopyUncaughtException(std.hw* p0, int p1);
 
-	[DllImport("", EntryPoint = "?_BulkCaptureBackTrace@std@@YAXAEBVuncaught_exception@1@@Z", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "?_BulkCaptureBackTrace@std@@YAXAEBVuncaught_exception@1@@Z", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void BulkCaptureBackTrace(std.hy* p0);
 
-	[DllImport("", EntryPoint = "??_Gruntime_error@std@@UEAAPEAXI@Z", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "??_Gruntime_error@std@@UEAAPEAXI@Z", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DeleteRuntimeError(std.ii* p0);
 
-	[DllImport("", EntryPoint = "??0uncaught_exception@std@@QEAA@XZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "??0uncaught_exception@std@@QEAA@XZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern std.hs* ConstructUncaughtException(std.hs* p0, std.ii* p1, int p2);
 
-	[DllImport("", EntryPoint = "?_CaptureBackTraceSingleFrame@std@@YAPEAXPEAX@Z", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "?_CaptureBackTraceSingleFrame@std@@YAPEAXPEAX@Z", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern std.hy* CaptureBackTraceSingleFrame(std.hy* p0);
 
-	[DllImport("", EntryPoint = "?what@runtime_error@std@@UEBAPEBDXZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "?what@runtime_error@std@@UEBAPEBDXZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern sbyte* RuntimeErrorWhat(std.ii* p0);
 
-	[DllImport("", EntryPoint = "??0exception@std@@QEAA@QEBD@Z", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "??0exception@std@@QEAA@QEBD@Z", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void ExceptionInit(std.ii* p0, sbyte* p1, sbyte* p2, sbyte* p3);
 
-	[DllImport("", EntryPoint = "?what@exception@std@@UEBAPEBDXZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "?what@exception@std@@UEBAPEBDXZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern sbyte* ExceptionWhat(std.ii* p0);
 
-	[DllImport("", EntryPoint = "??0exception@std@@QEAA@QEBDH@Z", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "??0exception@std@@QEAA@QEBDH@Z", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void ConstructExceptionWithFlag(std.ii* p0, sbyte* p1, sbyte* p2, sbyte* p3);
 
-	[DllImport("", EntryPoint = "??0exception@std@@QEAA@AEBQEBD@Z", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "??0exception@std@@QEAA@AEBQEBD@Z", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void ConstructExceptionFromMessage(std.ii* p0, int p1);
 
-	[DllImport("", EntryPoint = "?_Doraise@_Cruntime_error@std@@MEAAXXZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "?_Doraise@_Cruntime_error@std@@MEAAXXZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern sbyte* CRuntimeErrorRaise(std.ii* p0);
 
-	[DllImport("", EntryPoint = "?_Doraise@_Runtime_error@std@@MEAAXXZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "?_Doraise@_Runtime_error@std@@MEAAXXZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern sbyte* RuntimeErrorRaise(std.ii* p0);
 
-	[DllImport("", EntryPoint = "?_Doraise@_System_error@std@@MEAAXXZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "?_Doraise@_System_error@std@@MEAAXXZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern sbyte* SystemErrorRaise(std.ii* p0);
 
-	[DllImport("", EntryPoint = "?_Doraise@_Future_error@std@@MEAAXXZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "?_Doraise@_Future_error@std@@MEAAXXZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern sbyte* FutureErrorRaise(std.ii* p0);
 
-	[DllImport("", EntryPoint = "?_Tidy@_Runtime_error@std@@MEAAXXZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "?_Tidy@_Runtime_error@std@@MEAAXXZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void ExceptionInit(std.ii* p0, sbyte* p1, sbyte* p2);
 
-	[DllImport("", EntryPoint = "??0_Runtime_error@std@@QEAA@AEBV01@@Z", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "??0_Runtime_error@std@@QEAA@AEBV01@@Z", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern std.ii* CopyRuntimeError(std.ii* p0);
 
-	[DllImport("", EntryPoint = "?what@_Runtime_error@std@@MEBAPEBDXZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "?what@_Runtime_error@std@@MEBAPEBDXZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern sbyte* RuntimeErrorMessage(std.ii* p0);
 
-	[DllImport("", EntryPoint = "?widen@?$basic_ios@DU?$char_traits@D@std@@@std@@QEBAD..DZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "?widen@?$basic_ios@DU?$char_traits@D@std@@@std@@QEBAD..DZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern sbyte Widen(std.hy* p0, sbyte p1);
 
-	[DllImport("", EntryPoint = "GetExitCodeProcess", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "GetExitCodeProcess", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int GetExitCodeProcess(void* p0, uint* p1);
 
-	[DllImport("", EntryPoint = "malloc", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("msvcrt.dll", EntryPoint = "malloc", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void* malloc(ulong p0);
 
-	[DllImport("", EntryPoint = "MoveFileW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "MoveFileW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int MoveFileW(char* p0, char* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "GetTempFileNameW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "GetTempFileNameW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern uint GetTempFileNameW(char* p0, char* p1, uint p2, char* p3);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "WideCharToMultiByte", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "WideCharToMultiByte", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int WideCharToMultiByte(uint p0, uint p1, char* p2, int p3, sbyte* p4, int p5, sbyte* p6, int* p7);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "FreeLibrary", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "FreeLibrary", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int FreeLibrary(HINSTANCE__* p0);
 
-	[DllImport("", EntryPoint = "CreateProcessW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "GetProcAddress", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal unsafe static extern void* GetProcAddress(HINSTANCE__* p0, sbyte* p1);
+
+	[DllImport("KERNEL32.dll", EntryPoint = "CreateProcessW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int CreateProcessW(char* p0, char* p1, _SECURITY_ATTRIBUTES* p2, _SECURITY_ATTRIBUTES* p3, int p4, uint p5, void* p6, char* p7, _STARTUPINFOW* p8, _PROCESS_INFORMATION* p9);
 
-	[DllImport("", EntryPoint = "DeleteCriticalSection", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "DeleteCriticalSection", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DeleteCriticalSection(_RTL_CRITICAL_SECTION* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "free", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("msvcrt.dll", EntryPoint = "free", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void free(void* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "__CxxQueryExceptionSize", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "__CxxQueryExceptionSize", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal extern static int __CxxQueryExceptionSize();
 
-	[DllImport("", EntryPoint = "_localtime64", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("msvcrt.dll", EntryPoint = "_localtime64", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern tm* _localtime64(long* p0);
@@ -287,292 +295,292 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void* AllocateRaw(ulong p0);
 
-	[DllImport("", EntryPoint = "ResetEvent", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "ResetEvent", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int ResetEvent(void* p0);
 
-	[DllImport("", EntryPoint = "LoadLibraryW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "LoadLibraryW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern HINSTANCE__* LoadLibraryW(char* p0);
 
-	[DllImport("", EntryPoint = "GetSystemInfo", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "GetSystemInfo", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void GetSystemInfo(_SYSTEM_INFO* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "__CxxDetectRethrow", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "__CxxDetectRethrow", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int __CxxDetectRethrow(void* p0);
 
-	[DllImport("", EntryPoint = "__CxxUnregisterExceptionObject", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "__CxxUnregisterExceptionObject", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void __CxxUnregisterExceptionObject(void* p0, int p1);
 
-	[DllImport("", EntryPoint = "CloseHandle", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "CloseHandle", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int CloseHandle(void* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "DeleteFileW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "DeleteFileW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal unsafe static extern int DeleteFileW(char* p0);
 
-	[DllImport("", EntryPoint = "__CxxExceptionFilter", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "__CxxExceptionFilter", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
 
-	[DllImport("", EntryPoint = "SetEvent", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "SetEvent", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int SetEvent(void* p0);
 
-	[DllImport("", EntryPoint = "GetFileAttributesExW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "GetFileAttributesExW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int GetFileAttributesExW(char* p0, _GET_FILEEX_INFO_LEVELS p1, void* p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "strncpy", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("msvcrt.dll", EntryPoint = "strncpy", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal unsafe static extern sbyte* strncpy(sbyte* p0, sbyte* p1, ulong p2);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "GetLastError", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "GetLastError", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal extern static uint GetLastError();
 
-	[DllImport("", EntryPoint = "Sleep", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "Sleep", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal extern static void Sleep(uint p0);
 
-	[DllImport("", EntryPoint = "GetExitCodeThread", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "GetExitCodeThread", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int GetExitCodeThread(void* p0, uint* p1);
 
-	[DllImport("", EntryPoint = "MultiByteToWideChar", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "MultiByteToWideChar", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int MultiByteToWideChar(uint p0, uint p1, sbyte* p2, int p3, char* p4, int p5);
 
-	[DllImport("", EntryPoint = "CreateEventW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "CreateEventW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void* CreateEventW(_SECURITY_ATTRIBUTES* p0, int p1, int p2, char* p3);
 
-	[DllImport("", EntryPoint = "GetCommandLineA", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "GetCommandLineA", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern sbyte* GetCommandLineA();
 
-	[DllImport("", EntryPoint = "ResumeThread", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "ResumeThread", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern uint ResumeThread(void* p0);
 
-	[DllImport("", EntryPoint = "SuspendThread", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "SuspendThread", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint SuspendThread(void* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "ReleaseMutex", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "ReleaseMutex", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal unsafe static extern int ReleaseMutex(void* p0);
 
-	[DllImport("", EntryPoint = "realloc", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("msvcrt.dll", EntryPoint = "realloc", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void* realloc(void* p0, ulong p1);
 
-	[DllImport("", EntryPoint = "CreateFileW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "CreateFileW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void* CreateFileW(char* p0, uint p1, uint p2, _SECURITY_ATTRIBUTES* p3, uint p4, uint p5, void* p6);
 
-	[DllImport("", EntryPoint = "WaitForSingleObject", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "WaitForSingleObject", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern uint WaitForSingleObject(void* p0, uint p1);
 
-	[DllImport("", EntryPoint = "FindClose", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "FindClose", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int FindClose(void* p0);
 
-	[DllImport("", EntryPoint = "CreateMutexW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "CreateMutexW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void* CreateMutexW(_SECURITY_ATTRIBUTES* p0, int p1, char* p2);
 
-	[DllImport("", EntryPoint = "GetTempPathW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "GetTempPathW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern uint GetTempPathW(uint p0, char* p1);
 
-	[DllImport("", EntryPoint = "PeekNamedPipe", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "PeekNamedPipe", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int PeekNamedPipe(void* p0, void* p1, uint p2, uint* p3, uint* p4, uint* p5);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern std.jk* AdvanceStream(std.jk* p0, long p1);
 
-	[DllImport("", EntryPoint = "_Getmbcurmax", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "_Getmbcurmax", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void GetMbCurMax(sbyte* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "get_terminate", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("msvcrt.dll", EntryPoint = "get_terminate", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal extern static void GetTerminate();
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "SetEndOfFile", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "SetEndOfFile", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int SetEndOfFile(void* p0);
 
-	[DllImport("", EntryPoint = "GetEnvironmentVariableW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "GetEnvironmentVariableW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern uint GetEnvironmentVariableW(char* p0, char* p1, uint p2);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "strnicmp", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("msvcrt.dll", EntryPoint = "strnicmp", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int strnicmp(sbyte* p0, sbyte* p1, ulong p2);
 
-	[DllImport("", EntryPoint = "SetFilePointer", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "SetFilePointer", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern uint SetFilePointer(void* p0, int p1, int* p2, uint p3);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "InitializeCriticalSection", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "InitializeCriticalSection", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void InitializeCriticalSection(_RTL_CRITICAL_SECTION* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "CreatePipe", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "CreatePipe", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int CreatePipe(void** p0, void** p1, _SECURITY_ATTRIBUTES* p2, uint p3);
 
-	[DllImport("", EntryPoint = "LeaveCriticalSection", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "LeaveCriticalSection", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void LeaveCriticalSection(_RTL_CRITICAL_SECTION* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "?GetGaldariaException@@YAPEAVIGaldariaException@@XZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("GaldariaBased.dll", EntryPoint = "?GetGaldariaException@@YAPEAVIGaldariaException@@XZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal unsafe static extern IGaldariaException* GetGaldariaException();
 
-	[DllImport("", EntryPoint = "SetEnvironmentVariableW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "SetEnvironmentVariableW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int SetEnvironmentVariableW(char* p0, char* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "GetModuleFileNameW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "GetModuleFileNameW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal unsafe static extern uint GetModuleFileNameW(HINSTANCE__* p0, char* p1, uint p2);
 
-	[DllImport("", EntryPoint = "RemoveDirectoryW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "RemoveDirectoryW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int RemoveDirectoryW(char* p0);
 
-	[DllImport("", EntryPoint = "toupper", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("msvcrt.dll", EntryPoint = "toupper", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal extern static int toupper(int p0);
 
-	[DllImport("", EntryPoint = "TerminateProcess", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "TerminateProcess", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int TerminateProcess(void* p0, uint p1);
 
-	[DllImport("", EntryPoint = "_endthreadex", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("msvcrt.dll", EntryPoint = "_endthreadex", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal extern static void _endthreadex(uint p0);
 
-	[DllImport("", EntryPoint = "CoCreateGuid", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("ole32.dll", EntryPoint = "CoCreateGuid", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int CoCreateGuid(_GUID* p0);
 
-	[DllImport("", EntryPoint = "__CxxRegisterExceptionObject", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "__CxxRegisterExceptionObject", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int __CxxRegisterExceptionObject(void* p0, void* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "WriteFile", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "WriteFile", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int WriteFile(void* p0, void* p1, uint p2, uint* p3, _OVERLAPPED* p4);
 
-	[DllImport("", EntryPoint = "?ReleaseGaldariaException@@YAXXZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("GaldariaBased.dll", EntryPoint = "?ReleaseGaldariaException@@YAXXZ", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal extern static void ReleaseGaldariaException();
 
-	[DllImport("", EntryPoint = "FindNextFileW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "FindNextFileW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int FindNextFileW(void* p0, _WIN32_FIND_DATAW* p1);
 
-	[DllImport("", EntryPoint = "GetFullPathNameW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "GetFullPathNameW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern uint GetFullPathNameW(char* p0, uint p1, char* p2, char** p3);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "EnterCriticalSection", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "EnterCriticalSection", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal unsafe static extern void EnterCriticalSection(_RTL_CRITICAL_SECTION* p0);
 
-	[DllImport("", EntryPoint = "_wstat64", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("msvcrt.dll", EntryPoint = "_wstat64", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int _wstat64(char* p0, _stat64* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "stricmp", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("msvcrt.dll", EntryPoint = "stricmp", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int stricmp(sbyte* p0, sbyte* p1);
 
-	[DllImport("", EntryPoint = "calloc", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("msvcrt.dll", EntryPoint = "calloc", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void* calloc(ulong p0, ulong p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "_Mbrtowc", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "_Mbrtowc", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int _Mbrtowc(char* p0, sbyte* p1, ulong p2, _Mbstatet* p3, _Cvtvec* p4);
 
-	[DllImport("", EntryPoint = "CoInitialize", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("ole32.dll", EntryPoint = "CoInitialize", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int CoInitialize(void* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "FindFirstFileW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "FindFirstFileW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void* FindFirstFileW(char* p0, _WIN32_FIND_DATAW* p1);
 
-	[DllImport("", EntryPoint = "timeGetTime", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("WINMM.dll", EntryPoint = "timeGetTime", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal extern static uint timeGetTime();
@@ -581,35 +589,37 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void ReleaseBlock(void* p0);
 
-	[DllImport("", EntryPoint = "GetModuleFileNameA", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "GetModuleFileNameA", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint GetModuleFileNameA(HINSTANCE__* p0, sbyte* p1, uint p2);
 
-	[DllImport("", EntryPoint = "ReadFile", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "ReadFile", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int ReadFile(void* p0, void* p1, uint p2, uint* p3, _OVERLAPPED* p4);
 
-	[DllImport("", EntryPoint = "timeKillEvent", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("WINMM.dll", EntryPoint = "timeKillEvent", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal extern static uint timeKillEvent(uint p0);
 
-	[DllImport("", EntryPoint = "GetStartupInfoW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "GetStartupInfoW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void GetStartupInfoW(_STARTUPINFOW* p0);
 
-	[DllImport("", EntryPoint = "CreateDirectoryW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "CreateDirectoryW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int CreateDirectoryW(char* p0, _SECURITY_ATTRIBUTES* p1);
 
+	[DllImport("KERNEL32.dll", EntryPoint = "InitializeCriticalSectionEx", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	internal unsafe static extern int InitializeCriticalSectionEx(_RTL_CRITICAL_SECTION* p0, uint p1, uint p2);
 
+	[DllImport("atl", EntryPoint = "ConstructAtlComModule", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	internal unsafe static extern ATL.CAtlComModule* ConstructAtlComModule(ATL.CAtlComModule* p0);
@@ -618,251 +628,252 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	internal unsafe static extern void DestroyAtlComModule(ATL.CAtlComModule* p0);
 
+	[DllImport("atl", EntryPoint = "TermAtlComModule", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	internal unsafe static extern void TermAtlComModule(ATL.CAtlComModule* p0);
 
-	[DllImport("", EntryPoint = "?strrchr@@YAPEADPEAD_J@Z", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("msvcrt.dll", EntryPoint = "?strrchr@@YAPEADPEAD_J@Z", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern sbyte* strrchr(sbyte* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "GetTickCount", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "GetTickCount", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal extern static uint GetTickCount();
 
-	[DllImport("", EntryPoint = "?strchr@@YAPEADPEAD_J@Z", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("msvcrt.dll", EntryPoint = "?strchr@@YAPEADPEAD_J@Z", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern sbyte* StrChrNative(sbyte* p0, int p1);
 
-	[DllImport("", EntryPoint = "UnregisterClassW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("USER32.dll", EntryPoint = "UnregisterClassW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int UnregisterClassW(char* p0, HINSTANCE__* p1);
 
-	[DllImport("", EntryPoint = "ShellExecuteExW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("SHELL32.dll", EntryPoint = "ShellExecuteExW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int ShellExecuteExW(_SHELLEXECUTEINFOW* p0);
 
-	[DllImport("", EntryPoint = "WebPEncodeLosslessBGRA", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("libwebp.dll", EntryPoint = "WebPEncodeLosslessBGRA", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern ulong WebPEncodeLosslessBGRA(byte* p0, int p1, int p2, int p3, byte** p4);
 
-	[DllImport("", EntryPoint = "RaiseException", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "RaiseException", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void RaiseException(uint p0, uint p1, uint p2, ulong* p3);
 
-	[DllImport("", EntryPoint = "GlobalFree", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "GlobalFree", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void* GlobalFree(void* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "SysStringByteLen", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("OLEAUT32.dll", EntryPoint = "SysStringByteLen", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern uint SysStringByteLen(char* p0);
 
-	[DllImport("", EntryPoint = "GlobalAlloc", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "GlobalAlloc", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void* GlobalAlloc(uint p0, ulong p1);
 
-	[DllImport("", EntryPoint = "WebPEncodeBGRA", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("libwebp.dll", EntryPoint = "WebPEncodeBGRA", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern ulong WebPEncodeBGRA(byte* p0, int p1, int p2, int p3, float p4, byte** p5);
 
-	[DllImport("", EntryPoint = "SysAllocStringByteLen", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("OLEAUT32.dll", EntryPoint = "SysAllocStringByteLen", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern char* SysAllocStringByteLen(sbyte* p0, uint p1);
 
-	[DllImport("", EntryPoint = "VariantCopy", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("OLEAUT32.dll", EntryPoint = "VariantCopy", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int VariantCopy(tagVARIANT* p0, tagVARIANT* p1);
 
-	[DllImport("", EntryPoint = "CreateStreamOnHGlobal", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("ole32.dll", EntryPoint = "CreateStreamOnHGlobal", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int CreateStreamOnHGlobal(void* p0, int p1, IStream** p2);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "GdipGetImageHeight", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("gdiplus.dll", EntryPoint = "GdipGetImageHeight", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern Gdiplus.Status GdipGetImageHeight(Gdiplus.GpImage* p0, uint* p1);
 
-	[DllImport("", EntryPoint = "GdipGetImageEncoders", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("gdiplus.dll", EntryPoint = "GdipGetImageEncoders", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern Gdiplus.Status GdipGetImageEncoders(uint p0, uint p1, Gdiplus.ImageCodecInfo* p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "GdipCloneImage", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("gdiplus.dll", EntryPoint = "GdipCloneImage", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal unsafe static extern Gdiplus.Status GdipCloneImage(Gdiplus.GpImage* p0, Gdiplus.GpImage** p1);
 
-	[DllImport("", EntryPoint = "GdipBitmapUnlockBits", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("gdiplus.dll", EntryPoint = "GdipBitmapUnlockBits", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern Gdiplus.Status GdipBitmapUnlockBits(Gdiplus.GpBitmap* p0, Gdiplus.BitmapData* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "GdipCreateBitmapFromStream", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("gdiplus.dll", EntryPoint = "GdipCreateBitmapFromStream", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern Gdiplus.Status GdipCreateBitmapFromStream(IStream* p0, Gdiplus.GpBitmap** p1);
 
-	[DllImport("", EntryPoint = "?GdipAlloc@@YAPEAX_K@Z", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("gdiplus.dll", EntryPoint = "?GdipAlloc@@YAPEAX_K@Z", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void* GdipAlloc(ulong p0);
 
-	[DllImport("", EntryPoint = "GdipDrawImageRectI", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("gdiplus.dll", EntryPoint = "GdipDrawImageRectI", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Gdiplus.Status GdipDrawImageRectI(Gdiplus.GpGraphics* p0, Gdiplus.GpImage* p1, int p2, int p3, int p4, int p5);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "GdipCreateBitmapFromStreamICM", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("gdiplus.dll", EntryPoint = "GdipCreateBitmapFromStreamICM", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Gdiplus.Status GdipCreateBitmapFromStreamICM(IStream* p0, Gdiplus.GpBitmap** p1);
 
-	[DllImport("", EntryPoint = "GdipSetImagePalette", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("gdiplus.dll", EntryPoint = "GdipSetImagePalette", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern Gdiplus.Status GdipSetImagePalette(Gdiplus.GpImage* p0, Gdiplus.ColorPalette* p1);
 
-	[DllImport("", EntryPoint = "GdipDisposeImage", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("gdiplus.dll", EntryPoint = "GdipDisposeImage", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Gdiplus.Status GdipDisposeImage(Gdiplus.GpImage* p0);
 
-	[DllImport("", EntryPoint = "GdipCreateHBITMAPFromBitmap", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("gdiplus.dll", EntryPoint = "GdipCreateHBITMAPFromBitmap", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern Gdiplus.Status GdipCreateHBITMAPFromBitmap(Gdiplus.GpBitmap* p0, HBITMAP__** p1, uint p2);
 
-	[DllImport("", EntryPoint = "?GdipFree@@YAXPEAX@Z", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("gdiplus.dll", EntryPoint = "?GdipFree@@YAXPEAX@Z", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void GdipFree(void* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "GdipBitmapLockBits", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("gdiplus.dll", EntryPoint = "GdipBitmapLockBits", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal unsafe static extern Gdiplus.Status GdipBitmapLockBits(Gdiplus.GpBitmap* p0, Gdiplus.Rect* p1, uint p2, int p3, Gdiplus.BitmapData* p4);
 
-	[DllImport("", EntryPoint = "GdipCloneStringFormat", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("gdiplus.dll", EntryPoint = "GdipCloneStringFormat", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Gdiplus.Status GdipCloneStringFormat(Gdiplus.GpStringFormat* p0, Gdiplus.GpStringFormat** p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "GdipGetImageGraphicsContext", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("gdiplus.dll", EntryPoint = "GdipGetImageGraphicsContext", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal unsafe static extern Gdiplus.Status GdipGetImageGraphicsContext(Gdiplus.GpImage* p0, Gdiplus.GpGraphics** p1);
 
-	[DllImport("", EntryPoint = "GdipGetImageEncodersSize", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("gdiplus.dll", EntryPoint = "GdipGetImageEncodersSize", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern Gdiplus.Status GdipGetImageEncodersSize(uint* p0, uint* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "GdipDeleteGraphics", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("gdiplus.dll", EntryPoint = "GdipDeleteGraphics", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal unsafe static extern Gdiplus.Status GdipDeleteGraphics(Gdiplus.GpGraphics* p0);
 
-	[DllImport("", EntryPoint = "GdipClonePath", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("gdiplus.dll", EntryPoint = "GdipClonePath", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern Gdiplus.Status GdipClonePath(Gdiplus.GpPath* p0, Gdiplus.GpPath** p1);
 
-	[DllImport("", EntryPoint = "GdipGetImageWidth", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("gdiplus.dll", EntryPoint = "GdipGetImageWidth", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Gdiplus.Status GdipGetImageWidth(Gdiplus.GpImage* p0, uint* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "GdipSaveImageToStream", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("gdiplus.dll", EntryPoint = "GdipSaveImageToStream", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal unsafe static extern Gdiplus.Status GdipSaveImageToStream(Gdiplus.GpImage* p0, IStream* p1, _GUID* p2, Gdiplus.EncoderParameters* p3);
 
-	[DllImport("", EntryPoint = "GdipCreateBitmapFromScan0", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("gdiplus.dll", EntryPoint = "GdipCreateBitmapFromScan0", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern Gdiplus.Status GdipCreateBitmapFromScan0(int p0, int p1, int p2, int p3, byte* p4, Gdiplus.GpBitmap** p5);
 
-	[DllImport("", EntryPoint = "GdipSaveImageToFile", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("gdiplus.dll", EntryPoint = "GdipSaveImageToFile", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Gdiplus.Status GdipSaveImageToFile(Gdiplus.GpImage* p0, char* p1, _GUID* p2, Gdiplus.EncoderParameters* p3);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "strdup", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("msvcrt.dll", EntryPoint = "strdup", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern sbyte* strdup(sbyte* p0);
 
-	[DllImport("", EntryPoint = "WebPFree", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("libwebp.dll", EntryPoint = "WebPFree", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void WebPFree(void* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "SHCreateStreamOnFileEx", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("SHLWAPI.dll", EntryPoint = "SHCreateStreamOnFileEx", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal unsafe static extern int SHCreateStreamOnFileEx(char* p0, uint p1, uint p2, int p3, IStream* p4, IStream** p5);
 
-	[DllImport("", EntryPoint = "MapViewOfFile", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "MapViewOfFile", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void* MapViewOfFile(void* p0, uint p1, uint p2, uint p3, ulong p4);
 
-	[DllImport("", EntryPoint = "CreateFileMappingW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "CreateFileMappingW", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void* CreateFileMappingW(void* p0, _SECURITY_ATTRIBUTES* p1, uint p2, uint p3, uint p4, char* p5);
 
-	[DllImport("", EntryPoint = "GetFileSize", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "GetFileSize", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern uint GetFileSize(void* p0, uint* p1);
 
-	[DllImport("", EntryPoint = "UnmapViewOfFile", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "UnmapViewOfFile", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int UnmapViewOfFile(void* p0);
 
-	[DllImport("", EntryPoint = "GdipCreateBitmapFromHBITMAP", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("gdiplus.dll", EntryPoint = "GdipCreateBitmapFromHBITMAP", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern Gdiplus.Status GdipCreateBitmapFromHBITMAP(HBITMAP__* p0, HPALETTE__* p1, Gdiplus.GpBitmap** p2);
 
-	[DllImport("", EntryPoint = "DeleteObject", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("GDI32.dll", EntryPoint = "DeleteObject", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int DeleteObject(void* p0);
 
-	[DllImport("", EntryPoint = "__FrameUnwindFilter", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "__FrameUnwindFilter", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "__current_exception_context", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "__current_exception_context", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void** __current_exception_context();
 
-	[DllImport("", EntryPoint = "terminate", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("msvcrt.dll", EntryPoint = "terminate", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal extern static void terminate();
 
-	[DllImport("", EntryPoint = "__current_exception", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "__current_exception", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void** __current_exception();
@@ -871,12 +882,12 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void* _getFiberPtrId();
 
-	[DllImport("", EntryPoint = "_cexit", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("msvcrt.dll", EntryPoint = "_cexit", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal extern static void _cexit();
 
-	[DllImport("", EntryPoint = "abort", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("msvcrt.dll", EntryPoint = "abort", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal extern static void abort();

@@ -1,0 +1,287 @@
+using System;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+
+// The module's start-up and shutdown: its constructor, the start-up sequence, the exit lists and the
+// process-wide globals those build.
+internal partial class Module1
+{
+	[FixedAddressValueType]
+	internal static bool cis;
+
+	[FixedAddressValueType]
+	internal static bool ciy;
+
+	[FixedAddressValueType]
+	internal static bool civ;
+
+	[FixedAddressValueType]
+	internal static bool ciq;
+
+	[FixedAddressValueType]
+	internal static int cit;
+
+	// No DllMain reason: the module was not started from DllMain, so managed code is safe.
+	[FixedAddressValueType]
+	internal static uint __scrt_native_dllmain_reason = uint.MaxValue;
+
+	[FixedAddressValueType]
+	internal static __scrt_native_startup_state __scrt_current_native_startup_state;
+
+	// Begin and end of the process exit list, both encoded, and its capacity in entries.
+	[FixedAddressValueType]
+	internal unsafe static void* cks;
+
+	[FixedAddressValueType]
+	internal unsafe static void* ckw;
+
+	[FixedAddressValueType]
+	internal static ulong ckt;
+
+	[FixedAddressValueType]
+	internal static ATL.CAtlComModule atlComModule;
+
+	[FixedAddressValueType]
+	internal static ATL.CAtlReleaseManagedClassFactories releaseManagedClassFactories;
+
+	[FixedAddressValueType]
+	internal static std.pj codecVector;
+
+	[FixedAddressValueType]
+	internal static msclr.xx presentationSlot;
+
+	unsafe static Module1()
+	{
+		f.LanguageSupport support;
+		ConstructLanguageSupport(&support);
+		try
+		{
+			Initialize(&support);
+		}
+		finally
+		{
+			DestroyLanguageSupport(&support);
+		}
+	}
+
+	[SecurityCritical]
+	internal unsafe static void ebp(f.LanguageSupport* support)
+	{
+		isDefaultDomain = AppDomain.CurrentDomain.IsDefaultAppDomain();
+		ciq = isDefaultDomain;
+		if (!isDefaultDomain && NeedsInitialization())
+		{
+			InitializeDefaultAppDomain(support);
+		}
+		SetHandleString((yz*)support, "The C++ module failed to load during vtable initialization.\n");
+		initializedVtables = f.Progress.Started;
+		initializedVtables = f.Progress.Finished;
+		SetHandleString((yz*)support, "The C++ module failed to load during native initialization.\n");
+		initializedNative = f.Progress.Started;
+		if (!__scrt_is_safe_for_managed_code())
+		{
+			ThrowModuleLoadException(GetHandleString((yz*)support));
+		}
+		if (__scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized)
+		{
+			__scrt_current_native_startup_state = __scrt_native_startup_state.initializing;
+			fixed (ATL.CAtlComModule* module = &atlComModule)
+			{
+				ConstructAtlComModule(module);
+			}
+			__scrt_current_native_startup_state = __scrt_native_startup_state.initialized;
+			civ = true;
+		}
+		ciy = true;
+		initializedNative = f.Progress.Finished;
+		SetHandleString((yz*)support, "The C++ module failed to load during process initialization.\n");
+		initializedPerProcess = f.Progress.Started;
+		_initatexit_m();
+		fixed (ATL.CAtlReleaseManagedClassFactories* factories = &releaseManagedClassFactories)
+		{
+			ConstructReleaseFactories(factories);
+		}
+		RegisterModuleCleanup();
+		codecVector = default(std.pj);
+		RegisterCodecCleanup();
+		fixed (msclr.xx* slot = &presentationSlot)
+		{
+			ConstructPresentationRoot(slot, null);
+		}
+		RegisterLoaderCleanup();
+		cis = true;
+		initializedPerProcess = f.Progress.Finished;
+		SetHandleString((yz*)support, "The C++ module failed to load during appdomain initialization.\n");
+		initializedPerAppDomain = f.Progress.Started;
+		_initatexit_app_domain();
+		initializedPerAppDomain = f.Progress.Finished;
+		initialized = 1;
+		InitializeUninitializer(support);
+	}
+
+	// The module has both per-process and native initializers.
+	internal static bool eax()
+	{
+		return true;
+	}
+
+	internal static bool eay()
+	{
+		return true;
+	}
+
+	// Touching the module in the default domain starts it there; Mono keeps that domain's getter
+	// internal.
+	private static AppDomain GetDefaultDomain()
+	{
+		return (AppDomain)typeof(AppDomain).GetProperty("DefaultDomain", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+	}
+
+	[SecuritySafeCritical]
+	internal unsafe static void ebb()
+	{
+		if (AppDomain.CurrentDomain.IsDefaultAppDomain())
+		{
+			KeepAliveCallback(null);
+		}
+		else
+		{
+			GetDefaultDomain().DoCallBack(ebb);
+		}
+	}
+
+	[SecurityCritical]
+	internal unsafe static void ebs()
+	{
+		if (cis)
+		{
+			if (AppDomain.CurrentDomain.IsDefaultAppDomain())
+			{
+				UninitializeDefaultDomain(null);
+			}
+			else
+			{
+				GetDefaultDomain().DoCallBack(ebs);
+			}
+		}
+	}
+
+	[SecurityCritical]
+	internal unsafe static void ece(object value)
+	{
+		lockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
+	}
+
+	[SecurityCritical]
+	internal static object ecf()
+	{
+		ValueType handle = GetLockHandle();
+		return (handle != null) ? ((GCHandle)handle).Target : null;
+	}
+
+	[SecurityCritical]
+	internal unsafe static void ecg()
+	{
+		ValueType handle = GetLockHandle();
+		if (handle != null)
+		{
+			((GCHandle)handle).Free();
+			lockHandle = null;
+		}
+	}
+
+	[SecurityCritical]
+	internal unsafe static int _atexit_m(delegate*<void> func)
+	{
+		int result = -1;
+		bool locked = LockIfInitialized();
+		try
+		{
+			if (cks != null)
+			{
+				void** begin = (void**)DecodePointer(cks);
+				void** end = (void**)DecodePointer(ckw);
+				if ((ulong)(end - begin) >= ckt)
+				{
+					begin = (void**)Marshal.ReAllocHGlobal((IntPtr)begin, (IntPtr)(long)(ckt * 2 * 8)).ToPointer();
+					end = begin + ckt;
+					ckt *= 2;
+					cks = EncodePointer(begin);
+				}
+				*end = EncodePointer((void*)func);
+				ckw = EncodePointer(end + 1);
+				result = 0;
+			}
+		}
+		finally
+		{
+			if (locked)
+			{
+				UnlockIfInitialized();
+			}
+		}
+		return result;
+	}
+
+	[SecurityCritical]
+	internal unsafe static void _exit_callback()
+	{
+		RunExitList(ref cks, ref ckw);
+	}
+
+	[SecurityCritical]
+	internal unsafe static void _app_exit_callback()
+	{
+		RunExitList(ref __onexitbegin_app_domain, ref __onexitend_app_domain);
+	}
+
+	// Runs an exit list last-registered-first and frees it. A list never set up took no lock
+	// reference, so it releases none.
+	private unsafe static void RunExitList(ref void* encodedBegin, ref void* encodedEnd)
+	{
+		if (encodedBegin == null)
+		{
+			return;
+		}
+		void** begin = (void**)DecodePointer(encodedBegin);
+		void** end = (void**)DecodePointer(encodedEnd);
+		while (--end >= begin)
+		{
+			void* func = DecodePointer(*end);
+			*end = null;
+			((delegate*<void>)func)();
+		}
+		Marshal.FreeHGlobal((IntPtr)begin);
+		encodedBegin = null;
+		encodedEnd = null;
+		ReleaseLock();
+	}
+
+	// The destructor of ATL's release-managed-class-factories global.
+	internal unsafe static void dnv()
+	{
+		fixed (ATL.CAtlComModule* module = &atlComModule)
+		{
+			TermAtlComModule(module);
+		}
+	}
+
+	internal unsafe static void dxy()
+	{
+		fixed (std.pj* codecs = &codecVector)
+		{
+			DestroyCodecVector(codecs);
+		}
+	}
+
+	internal unsafe static void dzm()
+	{
+		fixed (msclr.xx* slot = &presentationSlot)
+		{
+			ResetPresentation(slot, null);
+			FreeRoot((xy*)slot);
+		}
+	}
+}

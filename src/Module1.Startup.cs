@@ -77,6 +77,7 @@ internal partial class Module1
 		}
 		SetHandleString((yz*)support, "The C++ module failed to load during vtable initialization.\n");
 		initializedVtables = f.Progress.Started;
+		// The module has no vtables to fix up.
 		initializedVtables = f.Progress.Finished;
 		SetHandleString((yz*)support, "The C++ module failed to load during native initialization.\n");
 		initializedNative = f.Progress.Started;

@@ -8,27 +8,39 @@ using System.Security;
 // process-wide globals those build.
 internal partial class Module1
 {
-	[FixedAddressValueType]
-	internal static bool cis;
+	// The domain count and the start-up flags are native globals, one per process. C# statics are one
+	// per domain, so these live in native memory that the default domain makes and keeps in its data.
+	private struct ProcessState
+	{
+		internal int cit;
 
-	[FixedAddressValueType]
-	internal static bool ciy;
+		internal bool cis;
 
-	[FixedAddressValueType]
-	internal static bool civ;
+		internal bool ciy;
+
+		internal bool civ;
+
+		internal __scrt_native_startup_state startupState;
+	}
+
+	private unsafe static ProcessState* processState;
+
+	internal unsafe static ref bool cis => ref GetProcessState()->cis;
+
+	internal unsafe static ref bool ciy => ref GetProcessState()->ciy;
+
+	internal unsafe static ref bool civ => ref GetProcessState()->civ;
+
+	internal unsafe static ref int cit => ref GetProcessState()->cit;
+
+	internal unsafe static ref __scrt_native_startup_state __scrt_current_native_startup_state => ref GetProcessState()->startupState;
 
 	[FixedAddressValueType]
 	internal static bool ciq;
 
-	[FixedAddressValueType]
-	internal static int cit;
-
 	// No DllMain reason: the module was not started from DllMain, so managed code is safe.
 	[FixedAddressValueType]
 	internal static uint __scrt_native_dllmain_reason = uint.MaxValue;
-
-	[FixedAddressValueType]
-	internal static __scrt_native_startup_state __scrt_current_native_startup_state;
 
 	// Begin and end of the process exit list, both encoded, and its capacity in entries.
 	[FixedAddressValueType]
@@ -66,6 +78,26 @@ internal partial class Module1
 		}
 	}
 
+	// Another domain starts the module in the default domain first, which makes the block.
+	private unsafe static ProcessState* GetProcessState()
+	{
+		if (processState == null)
+		{
+			if (AppDomain.CurrentDomain.IsDefaultAppDomain())
+			{
+				processState = (ProcessState*)Marshal.AllocHGlobal(sizeof(ProcessState));
+				*processState = default(ProcessState);
+				AppDomain.CurrentDomain.SetData("Module1.ProcessState", (IntPtr)processState);
+			}
+			else
+			{
+				ebb();
+				processState = (ProcessState*)(IntPtr)GetDefaultDomain().GetData("Module1.ProcessState");
+			}
+		}
+		return processState;
+	}
+
 	[SecurityCritical]
 	internal unsafe static void ebp(f.LanguageSupport* support)
 	{
@@ -79,41 +111,45 @@ internal partial class Module1
 		initializedVtables = f.Progress.Started;
 		// The module has no vtables to fix up.
 		initializedVtables = f.Progress.Finished;
-		SetHandleString((yz*)support, "The C++ module failed to load during native initialization.\n");
-		initializedNative = f.Progress.Started;
-		if (!__scrt_is_safe_for_managed_code())
+		// The native and per-process steps run once, in the default domain.
+		if (isDefaultDomain)
 		{
-			ThrowModuleLoadException(GetHandleString((yz*)support));
-		}
-		if (__scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized)
-		{
-			__scrt_current_native_startup_state = __scrt_native_startup_state.initializing;
-			fixed (ATL.CAtlComModule* module = &atlComModule)
+			SetHandleString((yz*)support, "The C++ module failed to load during native initialization.\n");
+			initializedNative = f.Progress.Started;
+			if (!__scrt_is_safe_for_managed_code())
 			{
-				ConstructAtlComModule(module);
+				ThrowModuleLoadException(GetHandleString((yz*)support));
 			}
-			__scrt_current_native_startup_state = __scrt_native_startup_state.initialized;
-			civ = true;
+			if (__scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized)
+			{
+				__scrt_current_native_startup_state = __scrt_native_startup_state.initializing;
+				fixed (ATL.CAtlComModule* module = &atlComModule)
+				{
+					ConstructAtlComModule(module);
+				}
+				__scrt_current_native_startup_state = __scrt_native_startup_state.initialized;
+				civ = true;
+			}
+			ciy = true;
+			initializedNative = f.Progress.Finished;
+			SetHandleString((yz*)support, "The C++ module failed to load during process initialization.\n");
+			initializedPerProcess = f.Progress.Started;
+			_initatexit_m();
+			fixed (ATL.CAtlReleaseManagedClassFactories* factories = &releaseManagedClassFactories)
+			{
+				ConstructReleaseFactories(factories);
+			}
+			RegisterModuleCleanup();
+			codecVector = default(std.pj);
+			RegisterCodecCleanup();
+			fixed (msclr.xx* slot = &presentationSlot)
+			{
+				ConstructPresentationRoot(slot, null);
+			}
+			RegisterLoaderCleanup();
+			cis = true;
+			initializedPerProcess = f.Progress.Finished;
 		}
-		ciy = true;
-		initializedNative = f.Progress.Finished;
-		SetHandleString((yz*)support, "The C++ module failed to load during process initialization.\n");
-		initializedPerProcess = f.Progress.Started;
-		_initatexit_m();
-		fixed (ATL.CAtlReleaseManagedClassFactories* factories = &releaseManagedClassFactories)
-		{
-			ConstructReleaseFactories(factories);
-		}
-		RegisterModuleCleanup();
-		codecVector = default(std.pj);
-		RegisterCodecCleanup();
-		fixed (msclr.xx* slot = &presentationSlot)
-		{
-			ConstructPresentationRoot(slot, null);
-		}
-		RegisterLoaderCleanup();
-		cis = true;
-		initializedPerProcess = f.Progress.Finished;
 		SetHandleString((yz*)support, "The C++ module failed to load during appdomain initialization.\n");
 		initializedPerAppDomain = f.Progress.Started;
 		_initatexit_app_domain();

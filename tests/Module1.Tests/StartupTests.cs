@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using Xunit;
 
 public unsafe class StartupTests
@@ -146,6 +147,36 @@ public unsafe class StartupTests
 		finally
 		{
 			Module1.__scrt_native_dllmain_reason = uint.MaxValue;
+			Restart();
+		}
+	}
+
+	private static void TouchModule()
+	{
+		Assert.Equal(1, Module1.initialized);
+	}
+
+	[Fact]
+	public void UnloadingAnotherDomainLeavesTheModuleRunning()
+	{
+		int count = Module1.cit;
+		var setup = new AppDomainSetup { ApplicationBase = Path.GetDirectoryName(typeof(StartupTests).Assembly.Location) };
+		AppDomain domain = AppDomain.CreateDomain("second", null, setup);
+		domain.DoCallBack(TouchModule);
+		AppDomain.Unload(domain);
+		try
+		{
+			Assert.True(Module1.cis);
+			Assert.Equal(count, Module1.cit);
+			fixed (ATL.CAtlComModule* module = &Module1.atlComModule)
+			{
+				Assert.Equal(72u, *(uint*)module);
+			}
+			Assert.Equal(0, Module1._atexit_m(&First));
+			Assert.Contains((IntPtr)(delegate*<void>)&First, ExitList());
+		}
+		finally
+		{
 			Restart();
 		}
 	}

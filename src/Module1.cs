@@ -1323,12 +1323,13 @@ internal partial class Module1
 		void* buffer = malloc(unchecked((ulong)(size + 1)));
 		*(long*)strp = (long)buffer;
 		int written = vsnprintf((sbyte*)buffer, unchecked((ulong)size), fmt, ap);
-		// A result of -1 means the output did not fit. The block is freed and the call recurses
-		// with 1.5 times the size, e.g. 100, then 150, then 225. The 1 MiB check above is what
-		// ends the growth.
+		// A result of -1 means the output did not fit. The block is freed, *strp cleared so a
+		// give-up hands back no freed block, and the call recurses with 1.5 times the size, e.g.
+		// 100, then 150, then 225. The 1 MiB check above is what ends the growth.
 		if (written == -1)
 		{
 			free((void*)(*(long*)strp));
+			*(long*)strp = 0L;
 			return FormatAlloc(strp, fmt, ap, size / 2 + size);
 		}
 		return written;
@@ -2691,10 +2692,14 @@ internal partial class Module1
 	[SpecialName]
 	internal unsafe static ATL.CHandle* MoveAssignHandle(ATL.CHandle* self, ATL.CHandle* h)
 	{
-		// The source handle is read and the source is cleared before attaching. Only self ends up
-		// owning the handle, and moving a handle onto itself keeps it.
+		// The source handle is read and the source is cleared before attaching. A handle self
+		// already owns is closed first; on a move onto itself that clear leaves none, so it keeps it.
 		void* handle = (void*)(*(long*)h);
 		*((void**)h) = null;
+		if (*(long*)self != 0L)
+		{
+			CloseHandle((void*)(*(long*)self));
+		}
 		AttachHandle(self, handle);
 		return self;
 	}

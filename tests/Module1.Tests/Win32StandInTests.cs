@@ -56,6 +56,9 @@ public unsafe class Win32StandInTests
 		Assert.Equal("hello world", new string(text));
 		Module1.FreeMemory(text);
 		Assert.Equal(0, Module1.FormatAlloc(&text, Ansi("hello"), (sbyte*)arguments, 1048577));
+		// A width past INT_MAX makes vsnprintf return -1 on every try, until the retry passes 1 MiB.
+		Assert.Equal(0, Module1.FormatAlloc(&text, Ansi("%99999999999%"), (sbyte*)arguments, 1000000));
+		Assert.True(text == null);
 	}
 
 	[Fact]

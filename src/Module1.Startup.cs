@@ -12,31 +12,31 @@ internal partial class Module1
 	// per domain, so these live in native memory that the default domain makes and keeps in its data.
 	private struct ProcessState
 	{
-		internal int cit;
+		internal int domainCount;
 
-		internal bool cis;
+		internal bool perProcessInitialized;
 
-		internal bool ciy;
+		internal bool nativeInitialized;
 
-		internal bool civ;
+		internal bool nativeInitializedFromConstructor;
 
 		internal __scrt_native_startup_state startupState;
 	}
 
 	private unsafe static ProcessState* processState;
 
-	internal unsafe static ref bool cis => ref GetProcessState()->cis;
+	internal unsafe static ref bool perProcessInitialized => ref GetProcessState()->perProcessInitialized;
 
-	internal unsafe static ref bool ciy => ref GetProcessState()->ciy;
+	internal unsafe static ref bool nativeInitialized => ref GetProcessState()->nativeInitialized;
 
-	internal unsafe static ref bool civ => ref GetProcessState()->civ;
+	internal unsafe static ref bool nativeInitializedFromConstructor => ref GetProcessState()->nativeInitializedFromConstructor;
 
-	internal unsafe static ref int cit => ref GetProcessState()->cit;
+	internal unsafe static ref int domainCount => ref GetProcessState()->domainCount;
 
 	internal unsafe static ref __scrt_native_startup_state __scrt_current_native_startup_state => ref GetProcessState()->startupState;
 
 	[FixedAddressValueType]
-	internal static bool ciq;
+	internal static bool defaultDomainFlag;
 
 	// No DllMain reason: the module was not started from DllMain, so managed code is safe.
 	[FixedAddressValueType]
@@ -44,13 +44,13 @@ internal partial class Module1
 
 	// Begin and end of the process exit list, both encoded, and its capacity in entries.
 	[FixedAddressValueType]
-	internal unsafe static void* cks;
+	internal unsafe static void* __onexitbegin_m;
 
 	[FixedAddressValueType]
-	internal unsafe static void* ckw;
+	internal unsafe static void* __onexitend_m;
 
 	[FixedAddressValueType]
-	internal static ulong ckt;
+	internal static ulong __exit_list_size;
 
 	[FixedAddressValueType]
 	internal static ATL.CAtlComModule atlComModule;
@@ -91,7 +91,7 @@ internal partial class Module1
 			}
 			else
 			{
-				ebb();
+				EnterDefaultDomain();
 				processState = (ProcessState*)(IntPtr)GetDefaultDomain().GetData("Module1.ProcessState");
 			}
 		}
@@ -99,10 +99,10 @@ internal partial class Module1
 	}
 
 	[SecurityCritical]
-	internal unsafe static void ebp(f.LanguageSupport* support)
+	internal unsafe static void InitializeModule(f.LanguageSupport* support)
 	{
 		isDefaultDomain = AppDomain.CurrentDomain.IsDefaultAppDomain();
-		ciq = isDefaultDomain;
+		defaultDomainFlag = isDefaultDomain;
 		if (!isDefaultDomain && NeedsInitialization())
 		{
 			InitializeDefaultAppDomain(support);
@@ -128,9 +128,9 @@ internal partial class Module1
 					ConstructAtlComModule(module);
 				}
 				__scrt_current_native_startup_state = __scrt_native_startup_state.initialized;
-				civ = true;
+				nativeInitializedFromConstructor = true;
 			}
-			ciy = true;
+			nativeInitialized = true;
 			initializedNative = f.Progress.Finished;
 			SetHandleString((yz*)support, "The C++ module failed to load during process initialization.\n");
 			initializedPerProcess = f.Progress.Started;
@@ -147,7 +147,7 @@ internal partial class Module1
 				ConstructPresentationRoot(slot, null);
 			}
 			RegisterLoaderCleanup();
-			cis = true;
+			perProcessInitialized = true;
 			initializedPerProcess = f.Progress.Finished;
 		}
 		SetHandleString((yz*)support, "The C++ module failed to load during appdomain initialization.\n");
@@ -159,12 +159,12 @@ internal partial class Module1
 	}
 
 	// The module has both per-process and native initializers.
-	internal static bool eax()
+	internal static bool HasPerProcessInitializers()
 	{
 		return true;
 	}
 
-	internal static bool eay()
+	internal static bool HasNativeInitializers()
 	{
 		return true;
 	}
@@ -177,7 +177,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static void ebb()
+	internal unsafe static void EnterDefaultDomain()
 	{
 		if (AppDomain.CurrentDomain.IsDefaultAppDomain())
 		{
@@ -185,14 +185,14 @@ internal partial class Module1
 		}
 		else
 		{
-			GetDefaultDomain().DoCallBack(ebb);
+			GetDefaultDomain().DoCallBack(EnterDefaultDomain);
 		}
 	}
 
 	[SecurityCritical]
-	internal unsafe static void ebs()
+	internal unsafe static void UninitializeInDefaultDomain()
 	{
-		if (cis)
+		if (perProcessInitialized)
 		{
 			if (AppDomain.CurrentDomain.IsDefaultAppDomain())
 			{
@@ -200,26 +200,26 @@ internal partial class Module1
 			}
 			else
 			{
-				GetDefaultDomain().DoCallBack(ebs);
+				GetDefaultDomain().DoCallBack(UninitializeInDefaultDomain);
 			}
 		}
 	}
 
 	[SecurityCritical]
-	internal unsafe static void ece(object value)
+	internal unsafe static void AllocLockHandle(object value)
 	{
 		lockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
 	}
 
 	[SecurityCritical]
-	internal static object ecf()
+	internal static object GetLockObject()
 	{
 		ValueType handle = GetLockHandle();
 		return (handle != null) ? ((GCHandle)handle).Target : null;
 	}
 
 	[SecurityCritical]
-	internal unsafe static void ecg()
+	internal unsafe static void FreeLockHandle()
 	{
 		ValueType handle = GetLockHandle();
 		if (handle != null)
@@ -236,19 +236,19 @@ internal partial class Module1
 		bool locked = LockIfInitialized();
 		try
 		{
-			if (cks != null)
+			if (__onexitbegin_m != null)
 			{
-				void** begin = (void**)DecodePointer(cks);
-				void** end = (void**)DecodePointer(ckw);
-				if ((ulong)(end - begin) >= ckt)
+				void** begin = (void**)DecodePointer(__onexitbegin_m);
+				void** end = (void**)DecodePointer(__onexitend_m);
+				if ((ulong)(end - begin) >= __exit_list_size)
 				{
-					begin = (void**)Marshal.ReAllocHGlobal((IntPtr)begin, (IntPtr)(long)(ckt * 2 * 8)).ToPointer();
-					end = begin + ckt;
-					ckt *= 2;
-					cks = EncodePointer(begin);
+					begin = (void**)Marshal.ReAllocHGlobal((IntPtr)begin, (IntPtr)(long)(__exit_list_size * 2 * 8)).ToPointer();
+					end = begin + __exit_list_size;
+					__exit_list_size *= 2;
+					__onexitbegin_m = EncodePointer(begin);
 				}
 				*end = EncodePointer((void*)func);
-				ckw = EncodePointer(end + 1);
+				__onexitend_m = EncodePointer(end + 1);
 				result = 0;
 			}
 		}
@@ -265,7 +265,7 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static void _exit_callback()
 	{
-		RunExitList(ref cks, ref ckw);
+		RunExitList(ref __onexitbegin_m, ref __onexitend_m);
 	}
 
 	[SecurityCritical]
@@ -296,8 +296,8 @@ internal partial class Module1
 		ReleaseLock();
 	}
 
-	// The destructor of ATL's release-managed-class-factories global.
-	internal unsafe static void dnv()
+	// Terminates the ATL COM module at process exit.
+	internal unsafe static void CleanupModule()
 	{
 		fixed (ATL.CAtlComModule* module = &atlComModule)
 		{
@@ -305,7 +305,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void dxy()
+	internal unsafe static void CleanupCodecs()
 	{
 		fixed (std.pj* codecs = &codecVector)
 		{
@@ -313,7 +313,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void dzm()
+	internal unsafe static void CleanupLoader()
 	{
 		fixed (msclr.xx* slot = &presentationSlot)
 		{

@@ -2724,7 +2724,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterModuleCleanup()
 	{
-		_atexit_m((delegate*<void>)(&dnv));
+		_atexit_m((delegate*<void>)(&CleanupModule));
 	}
 
 	internal unsafe static IUnknown* ForwardUnknown(IUnknown* self)
@@ -3324,7 +3324,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterCodecCleanup()
 	{
-		_atexit_m((delegate*<void>)(&dxy));
+		_atexit_m((delegate*<void>)(&CleanupCodecs));
 	}
 
 	internal unsafe static void* @new(ulong size, void* _Where, l.__clr_placement_new_t tag)
@@ -3334,7 +3334,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterLoaderCleanup()
 	{
-		_atexit_m((delegate*<void>)(&dzm));
+		_atexit_m((delegate*<void>)(&CleanupLoader));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -3478,13 +3478,13 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool NeedsInitialization()
 	{
-		return (eax() && !cis) || (eay() && !ciy && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized);
+		return (HasPerProcessInitializers() && !perProcessInitialized) || (HasNativeInitializers() && !nativeInitialized && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool GetDefaultDomainFlag()
 	{
-		return ciq;
+		return defaultDomainFlag;
 	}
 
 	internal static void ResetInitialized()
@@ -3526,7 +3526,7 @@ internal partial class Module1
 	internal unsafe static void InitializeDefaultAppDomain(f.LanguageSupport* support)
 	{
 		SetHandleString((yz*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		ebb();
+		EnterDefaultDomain();
 	}
 
 	[SecurityCritical]
@@ -3547,16 +3547,16 @@ internal partial class Module1
 	internal unsafe static int UninitializeDefaultDomain(void* cookie)
 	{
 		// The exit callbacks run before the state flags are cleared. _cexit and the reset to
-		// uninitialized happen only when civ is set.
+		// uninitialized happen only when nativeInitializedFromConstructor is set.
 		_exit_callback();
-		cis = false;
-		if (civ)
+		perProcessInitialized = false;
+		if (nativeInitializedFromConstructor)
 		{
 			_cexit();
 			__scrt_current_native_startup_state = __scrt_native_startup_state.uninitialized;
-			civ = false;
+			nativeInitializedFromConstructor = false;
 		}
-		ciy = false;
+		nativeInitialized = false;
 		return 0;
 	}
 
@@ -3569,13 +3569,13 @@ internal partial class Module1
 		// uninitialized lets only the first unload event do the work.
 		if (initialized != 0 && Interlocked.Exchange(ref uninitialized, 1) == 0)
 		{
-			// The counter is decremented before the app-domain exit callbacks run. ebs runs only
-			// when this was the last domain.
-			bool lastDomain = Interlocked.Decrement(ref cit) == 0;
+			// The counter is decremented before the app-domain exit callbacks run.
+			// UninitializeInDefaultDomain runs only when this was the last domain.
+			bool lastDomain = Interlocked.Decrement(ref domainCount) == 0;
 			UninitializeAppDomain();
 			if (lastDomain)
 			{
-				ebs();
+				UninitializeInDefaultDomain();
 			}
 		}
 	}
@@ -3589,11 +3589,11 @@ internal partial class Module1
 		// was raised.
 		try
 		{
-			bool lastDomain = Interlocked.Decrement(ref cit) == 0;
+			bool lastDomain = Interlocked.Decrement(ref domainCount) == 0;
 			UninitializeAppDomain();
 			if (lastDomain)
 			{
-				ebs();
+				UninitializeInDefaultDomain();
 			}
 		}
 		catch (Exception ex)
@@ -3640,10 +3640,10 @@ internal partial class Module1
 			}
 			finally
 			{
-				Interlocked.Increment(ref cit);
+				Interlocked.Increment(ref domainCount);
 				counted = true;
 			}
-			ebp(support);
+			InitializeModule(support);
 		}
 		catch (Exception ex)
 		{
@@ -3717,7 +3717,7 @@ internal partial class Module1
 	internal unsafe static void SetLockHandle(object value)
 	{
 		lockHandle = null;
-		ece(value);
+		AllocLockHandle(value);
 	}
 
 	[SecurityCritical]
@@ -3725,7 +3725,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsLockInitialized()
 	{
-		return ecf() != null;
+		return GetLockObject() != null;
 	}
 
 	[SecurityCritical]
@@ -3746,11 +3746,11 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static void RemoveLockRef()
 	{
-		// At zero references ecg runs. Calls must pair with AddLockRef or the count goes negative.
+		// At zero references FreeLockHandle runs. Calls must pair with AddLockRef or the count goes negative.
 		lockCount--;
 		if (lockCount == 0)
 		{
-			ecg();
+			FreeLockHandle();
 		}
 	}
 
@@ -3758,14 +3758,14 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static void EnterLock()
 	{
-		Monitor.Enter(ecf());
+		Monitor.Enter(GetLockObject());
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
 	internal static void ExitLock()
 	{
-		Monitor.Exit(ecf());
+		Monitor.Exit(GetLockObject());
 	}
 
 	[SecurityCritical]
@@ -3825,9 +3825,9 @@ internal partial class Module1
 		if (InitializeLock() == expected)
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(256);
-			cks = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
-			ckw = cks;
-			ckt = 32uL;
+			__onexitbegin_m = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size = 32uL;
 			result = 1;
 		}
 		return result;

@@ -52,8 +52,8 @@ public unsafe class StartupTests
 
 	private static IntPtr[] ExitList()
 	{
-		void** begin = (void**)Module1.DecodePointer(Module1.cks);
-		void** end = (void**)Module1.DecodePointer(Module1.ckw);
+		void** begin = (void**)Module1.DecodePointer(Module1.__onexitbegin_m);
+		void** end = (void**)Module1.DecodePointer(Module1.__onexitend_m);
 		var entries = new IntPtr[end - begin];
 		for (int i = 0; i < entries.Length; i++)
 		{
@@ -80,8 +80,8 @@ public unsafe class StartupTests
 		{
 			Assert.Equal(72u, *(uint*)module);
 		}
-		Assert.Equal(32ul, Module1.ckt);
-		Assert.Equal(new[] { (IntPtr)(delegate*<void>)&Module1.dnv, (IntPtr)(delegate*<void>)&Module1.dxy, (IntPtr)(delegate*<void>)&Module1.dzm }, ExitList());
+		Assert.Equal(32ul, Module1.__exit_list_size);
+		Assert.Equal(new[] { (IntPtr)(delegate*<void>)&Module1.CleanupModule, (IntPtr)(delegate*<void>)&Module1.CleanupCodecs, (IntPtr)(delegate*<void>)&Module1.CleanupLoader }, ExitList());
 	}
 
 	[Fact]
@@ -123,7 +123,7 @@ public unsafe class StartupTests
 		{
 			Assert.Equal(0, Module1._atexit_m(&First));
 		}
-		Assert.Equal(64ul, Module1.ckt);
+		Assert.Equal(64ul, Module1.__exit_list_size);
 		Assert.Equal(43, ExitList().Length);
 		Restart();
 		Assert.Equal(40, calls.Count);
@@ -159,15 +159,15 @@ public unsafe class StartupTests
 	[Fact]
 	public void UnloadingAnotherDomainLeavesTheModuleRunning()
 	{
-		int count = Module1.cit;
+		int count = Module1.domainCount;
 		var setup = new AppDomainSetup { ApplicationBase = Path.GetDirectoryName(typeof(StartupTests).Assembly.Location) };
 		AppDomain domain = AppDomain.CreateDomain("second", null, setup);
 		domain.DoCallBack(TouchModule);
 		AppDomain.Unload(domain);
 		try
 		{
-			Assert.True(Module1.cis);
-			Assert.Equal(count, Module1.cit);
+			Assert.True(Module1.perProcessInitialized);
+			Assert.Equal(count, Module1.domainCount);
 			fixed (ATL.CAtlComModule* module = &Module1.atlComModule)
 			{
 				Assert.Equal(72u, *(uint*)module);
@@ -189,10 +189,10 @@ public unsafe class StartupTests
 		{
 			Assert.False(Module1.IsLockInitialized());
 			Module1.AddLockRef();
-			object first = Module1.ecf();
+			object first = Module1.GetLockObject();
 			Module1.AddLockRef();
 			Module1.RemoveLockRef();
-			Assert.Same(first, Module1.ecf());
+			Assert.Same(first, Module1.GetLockObject());
 			Module1.RemoveLockRef();
 			Assert.False(Module1.IsLockInitialized());
 			Assert.True(Module1.lockHandle == null);

@@ -24,7 +24,7 @@ internal partial class Module1
 		{
 			FindClose(handle);
 		}
-		dbe((std.cl*)((byte*)self + 600));
+		TidyWideString((std.cl*)((byte*)self + 600));
 	}
 
 	/// <summary>

@@ -118,7 +118,7 @@ internal partial class Module1
 	{
 		for (int i = 0; i < 4; i++)
 		{
-			dbe(CodecString(self, i));
+			TidyWideString(CodecString(self, i));
 		}
 	}
 

@@ -11,12 +11,12 @@ internal partial class Module1
 	/// Takes 39 bytes more than asked, returns the first 32-byte boundary at least 8 bytes in and
 	/// keeps the raw pointer in the 8 bytes before it, where DeallocateBlock finds it.
 	/// </summary>
-	internal unsafe static void* coz(ulong _Bytes)
+	internal unsafe static void* AllocateAlignedBlock(ulong _Bytes)
 	{
 		ulong size = _Bytes + 39;
 		if (size <= _Bytes)
 		{
-			cmq();
+			ThrowBadArrayNewLength();
 		}
 		ulong raw = (ulong)@new(size);
 		void* block = (void*)((raw + 39) & ~31UL);
@@ -24,7 +24,7 @@ internal partial class Module1
 		return block;
 	}
 
-	internal static void cmq()
+	internal static void ThrowBadArrayNewLength()
 	{
 		throw new OutOfMemoryException("bad array new length");
 	}
@@ -62,7 +62,7 @@ internal partial class Module1
 		*(ulong*)((byte*)self + 24) = capacity;
 	}
 
-	internal unsafe static void cnr(std.ck* self)
+	internal unsafe static void TidyString(std.ck* self)
 	{
 		ulong capacity = *(ulong*)((byte*)self + 24);
 		if (capacity > 15)
@@ -72,7 +72,7 @@ internal partial class Module1
 		SetEmptyString(self, 15);
 	}
 
-	internal unsafe static void dbe(std.cl* self)
+	internal unsafe static void TidyWideString(std.cl* self)
 	{
 		ulong capacity = *(ulong*)((byte*)self + 24);
 		if (capacity > 7)
@@ -83,19 +83,19 @@ internal partial class Module1
 	}
 
 	// The right string is left empty, not freed: its heap buffer now belongs to self.
-	internal unsafe static void dbu(std.ck* self, std.ck* _Right)
+	internal unsafe static void TakeStringContents(std.ck* self, std.ck* _Right)
 	{
 		memmove(self, _Right, 32);
 		SetEmptyString(_Right, 15);
 	}
 
-	internal unsafe static void dbi(std.cl* self, std.cl* _Right)
+	internal unsafe static void TakeWideStringContents(std.cl* self, std.cl* _Right)
 	{
 		memmove(self, _Right, 32);
 		SetEmptyString(_Right, 7);
 	}
 
-	internal unsafe static void dbn(std.ck* self, sbyte _Ch)
+	internal unsafe static void PushBackChar(std.ck* self, sbyte _Ch)
 	{
 		ulong size = *(ulong*)((byte*)self + 16);
 		ulong capacity = *(ulong*)((byte*)self + 24);
@@ -120,7 +120,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool dig(std.ck* _Left, sbyte* _Right, ulong _Right_size)
+	internal unsafe static bool StringContentEquals(std.ck* _Left, sbyte* _Right, ulong _Right_size)
 	{
 		if (*(ulong*)((byte*)_Left + 16) != _Right_size)
 		{
@@ -138,24 +138,24 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool dig(std.ck* _Left, sbyte* _Right)
+	internal unsafe static bool StringContentEquals(std.ck* _Left, sbyte* _Right)
 	{
 		ulong length = 0;
 		while (_Right[length] != 0)
 		{
 			length++;
 		}
-		return dig(_Left, _Right, length);
+		return StringContentEquals(_Left, _Right, length);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool dig(std.ck* _Left, std.ck* _Right)
+	internal unsafe static bool StringContentEquals(std.ck* _Left, std.ck* _Right)
 	{
-		return dig(_Left, StringData(_Right), *(ulong*)((byte*)_Right + 16));
+		return StringContentEquals(_Left, StringData(_Right), *(ulong*)((byte*)_Right + 16));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool did(std.cl* _Left, char* _Right)
+	internal unsafe static bool WideStringContentEquals(std.cl* _Left, char* _Right)
 	{
 		ulong length = 0;
 		while (_Right[length] != '\0')
@@ -165,7 +165,7 @@ internal partial class Module1
 		return WideTraitsEqual(WideStringData(_Left), *(ulong*)((byte*)_Left + 16), _Right, length);
 	}
 
-	internal unsafe static int dkq(char* _First1, char* _First2, ulong _Count)
+	internal unsafe static int CompareWideChars(char* _First1, char* _First2, ulong _Count)
 	{
 		for (ulong i = 0; i < _Count; i++)
 		{
@@ -177,20 +177,20 @@ internal partial class Module1
 		return 0;
 	}
 
-	internal unsafe static void dao(std.gs* self)
+	internal unsafe static void TidyStringVector(std.gs* self)
 	{
 		for (std.ck* element = *(std.ck**)self; element != *((std.ck**)self + 1); element++)
 		{
-			cnr(element);
+			TidyString(element);
 		}
 		ReleaseVector(self);
 	}
 
-	internal unsafe static void daf(std.gt* self)
+	internal unsafe static void TidyWideStringVector(std.gt* self)
 	{
 		for (std.cl* element = *(std.cl**)self; element != *((std.cl**)self + 1); element++)
 		{
-			dbe(element);
+			TidyWideString(element);
 		}
 		ReleaseVector(self);
 	}
@@ -208,25 +208,25 @@ internal partial class Module1
 		vector[2] = null;
 	}
 
-	internal unsafe static std.ck* djw(std.ck* _First, std.ck* _Last, std.ck* _Dest, std.iv* allocator)
+	internal unsafe static std.ck* MoveStrings(std.ck* _First, std.ck* _Last, std.ck* _Dest, std.iv* allocator)
 	{
 		for (; _First != _Last; _First++, _Dest++)
 		{
-			dbu(_Dest, _First);
+			TakeStringContents(_Dest, _First);
 		}
 		return _Dest;
 	}
 
-	internal unsafe static std.cl* djt(std.cl* _First, std.cl* _Last, std.cl* _Dest, std.iu* allocator)
+	internal unsafe static std.cl* MoveWideStrings(std.cl* _First, std.cl* _Last, std.cl* _Dest, std.iu* allocator)
 	{
 		for (; _First != _Last; _First++, _Dest++)
 		{
-			dbi(_Dest, _First);
+			TakeWideStringContents(_Dest, _First);
 		}
 		return _Dest;
 	}
 
-	internal unsafe static GaldariaBased.CDataBuffer2.DataNode** djh(GaldariaBased.CDataBuffer2.DataNode** _First, GaldariaBased.CDataBuffer2.DataNode** _Last, GaldariaBased.CDataBuffer2.DataNode** _Dest)
+	internal unsafe static GaldariaBased.CDataBuffer2.DataNode** MoveNodePointers(GaldariaBased.CDataBuffer2.DataNode** _First, GaldariaBased.CDataBuffer2.DataNode** _Last, GaldariaBased.CDataBuffer2.DataNode** _Dest)
 	{
 		ulong bytes = (ulong)((byte*)_Last - (byte*)_First);
 		memmove(_Dest, _First, bytes);
@@ -237,7 +237,7 @@ internal partial class Module1
 	/// The deque is the proxy, the map, the map size, the offset and the size, with one node per
 	/// block, so the node at the back sits in block (offset + size) modulo the map size.
 	/// </summary>
-	internal unsafe static void dfa(std.hp* self, GaldariaBased.CDataBuffer2.DataNode* _Val)
+	internal unsafe static void EmplaceBackNode(std.hp* self, GaldariaBased.CDataBuffer2.DataNode* _Val)
 	{
 		ulong* deque = (ulong*)self;
 		if (deque[2] <= deque[4] + 1)
@@ -255,9 +255,9 @@ internal partial class Module1
 		deque[4]++;
 	}
 
-	internal unsafe static void cyn(std.hp* self, GaldariaBased.CDataBuffer2.DataNode* _Val)
+	internal unsafe static void DequePushBack(std.hp* self, GaldariaBased.CDataBuffer2.DataNode* _Val)
 	{
-		dfa(self, _Val);
+		EmplaceBackNode(self, _Val);
 	}
 
 	/// <summary>
@@ -297,7 +297,7 @@ internal partial class Module1
 		deque[2] = newSize;
 	}
 
-	internal unsafe static void daz(std.hp* self)
+	internal unsafe static void TidyNodeMap(std.hp* self)
 	{
 		ulong* deque = (ulong*)self;
 		GaldariaBased.CDataBuffer2.DataNode** map = (GaldariaBased.CDataBuffer2.DataNode**)deque[1];
@@ -315,7 +315,7 @@ internal partial class Module1
 		deque[4] = 0;
 	}
 
-	internal unsafe static GaldariaBased.CDataBuffer2.DataNode* dch(std.jc* self)
+	internal unsafe static GaldariaBased.CDataBuffer2.DataNode* DequeFront(std.jc* self)
 	{
 		ulong* deque = (ulong*)self;
 		return ((GaldariaBased.CDataBuffer2.DataNode**)deque[1])[deque[3] & (deque[2] - 1)];

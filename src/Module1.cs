@@ -1007,7 +1007,7 @@ internal partial class Module1
 		// is one byte, and a count of 0 yields null.
 		if (_Count >= 4096)
 		{
-			block = coz(_Count);
+			block = AllocateAlignedBlock(_Count);
 		}
 		else if (_Count != 0)
 		{
@@ -1068,14 +1068,14 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Blocks of 4096 bytes or more go through coz, others through new. Every Allocate* helper in
-	/// this class uses the same threshold, so frees must match it.
+	/// Blocks of 4096 bytes or more go through AllocateAlignedBlock, others through new. Every
+	/// Allocate* helper in this class uses the same threshold, so frees must match it.
 	/// </summary>
 	internal unsafe static void* AllocateBlock(ulong _Bytes)
 	{
 		if (_Bytes >= 4096)
 		{
-			return coz(_Bytes);
+			return AllocateAlignedBlock(_Bytes);
 		}
 		if (_Bytes != 0)
 		{
@@ -1367,7 +1367,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyWideStringVector(std.gt* self)
 	{
-		daf(self);
+		TidyWideStringVector(self);
 	}
 
 	internal unsafe static GaldariaBased.find_data* ReleaseFindData(GaldariaBased.gy* self)
@@ -1399,7 +1399,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyStringVector(std.gs* self)
 	{
-		dao(self);
+		TidyStringVector(self);
 	}
 
 	internal unsafe static void* GetBuffer(GaldariaBased.gz* self)
@@ -1450,19 +1450,19 @@ internal partial class Module1
 
 	internal unsafe static void PushBackNode(std.hp* self, GaldariaBased.CDataBuffer2.DataNode* _Val)
 	{
-		dfa(self, _Val);
+		EmplaceBackNode(self, _Val);
 	}
 
 	internal unsafe static void PushNode(std.hp* self, GaldariaBased.CDataBuffer2.DataNode* _Val)
 	{
-		cyn(self, _Val);
+		DequePushBack(self, _Val);
 	}
 
 	internal unsafe static void DestroyNodeProxy(std.hp* self)
 	{
-		// daz runs before the proxy is taken. The proxy slot is nulled before the 16-byte delete,
-		// so the list never points at freed memory.
-		daz(self);
+		// TidyNodeMap runs before the proxy is taken. The proxy slot is nulled before the 16-byte
+		// delete, so the list never points at freed memory.
+		TidyNodeMap(self);
 		std._Container_proxy* proxy = (std._Container_proxy*)(*(long*)self);
 		*((std._Container_proxy**)(self)) = null;
 		delete(proxy, 16uL);
@@ -1470,30 +1470,30 @@ internal partial class Module1
 
 	internal unsafe static std.cl* AssignWideString(std.cl* self, std.cl* _Right)
 	{
-		// Self-assignment is skipped, because dbe would otherwise clear the source before dbi
-		// copies it.
+		// Self-assignment is skipped, because TidyWideString would otherwise clear the source before
+		// TakeWideStringContents copies it.
 		if (self != _Right)
 		{
-			dbe(self);
-			dbi(self, _Right);
+			TidyWideString(self);
+			TakeWideStringContents(self, _Right);
 		}
 		return self;
 	}
 
 	internal unsafe static std.ck* AppendChar(std.ck* self, sbyte _Ch)
 	{
-		dbn(self, _Ch);
+		PushBackChar(self, _Ch);
 		return self;
 	}
 
 	internal unsafe static std.ck* AssignString(std.ck* self, std.ck* _Right)
 	{
-		// Self-assignment is skipped for the same reason as the wide version: cnr would wipe the
+		// Self-assignment is skipped for the same reason as the wide version: TidyString would wipe the
 		// source first.
 		if (self != _Right)
 		{
-			cnr(self);
-			dbu(self, _Right);
+			TidyString(self);
+			TakeStringContents(self, _Right);
 		}
 		return self;
 	}
@@ -1514,7 +1514,7 @@ internal partial class Module1
 
 	internal unsafe static GaldariaBased.CDataBuffer2.DataNode* FrontNode(std.iq* self)
 	{
-		return dch((std.jc*)self);
+		return DequeFront((std.jc*)self);
 	}
 
 	internal unsafe static void ClearFindDataPtr(GaldariaBased.find_data** p)
@@ -1596,18 +1596,18 @@ internal partial class Module1
 	internal unsafe static GaldariaBased.CDataBuffer2.DataNode* AllocateNodes(std.iz* self, ulong _Count)
 	{
 		// 768614336404564650 is ulong.MaxValue / 24, the largest count whose 24-byte node size
-		// still fits in 64 bits. Larger counts go to cmq before the multiply.
+		// still fits in 64 bits. Larger counts go to ThrowBadArrayNewLength before the multiply.
 		if (_Count > 768614336404564650L)
 		{
-			cmq();
+			ThrowBadArrayNewLength();
 		}
 		ulong bytes = _Count * 24;
 		void* block;
-		// Requests of 4096 bytes or more go through coz, smaller non-zero ones through new. A
-		// zero-byte request returns null and never allocates.
+		// Requests of 4096 bytes or more go through AllocateAlignedBlock, smaller non-zero ones
+		// through new. A zero-byte request returns null and never allocates.
 		if (bytes >= 4096)
 		{
-			block = coz(bytes);
+			block = AllocateAlignedBlock(bytes);
 		}
 		else if (bytes != 0L)
 		{
@@ -1627,8 +1627,8 @@ internal partial class Module1
 
 	internal unsafe static void MoveAssignWideString(std.cl* self, std.cl* _Right, std._Equal_allocators equal)
 	{
-		dbe(self);
-		dbi(self, _Right);
+		TidyWideString(self);
+		TakeWideStringContents(self, _Right);
 	}
 
 	internal unsafe static void DestroyWideBuffer(std.cu._Bxty* self)
@@ -1642,8 +1642,8 @@ internal partial class Module1
 
 	internal unsafe static void MoveAssignString(std.ck* self, std.ck* _Right, std._Equal_allocators equal)
 	{
-		cnr(self);
-		dbu(self, _Right);
+		TidyString(self);
+		TakeStringContents(self, _Right);
 	}
 
 	internal unsafe static std.cz* CopyAllocator(std.cz* self, std.cz* _Al)
@@ -1797,13 +1797,13 @@ internal partial class Module1
 		// fits in a ulong.
 		if (_Count > 2305843009213693951L)
 		{
-			cmq();
+			ThrowBadArrayNewLength();
 		}
 		ulong bytes = _Count * 8;
 		void* block;
 		if (bytes >= 4096)
 		{
-			block = coz(bytes);
+			block = AllocateAlignedBlock(bytes);
 		}
 		else if (bytes != 0L)
 		{
@@ -1861,17 +1861,17 @@ internal partial class Module1
 
 	internal unsafe static char* AllocateWideChars(std.cw* self, ulong _Count)
 	{
-		// Anything above long.MaxValue is sent to cmq, so the doubling for 2-byte chars cannot
-		// overflow a ulong.
+		// Anything above long.MaxValue is sent to ThrowBadArrayNewLength, so the doubling for 2-byte
+		// chars cannot overflow a ulong.
 		if (_Count > long.MaxValue)
 		{
-			cmq();
+			ThrowBadArrayNewLength();
 		}
 		ulong bytes = _Count * 2;
 		void* block;
 		if (bytes >= 4096)
 		{
-			block = coz(bytes);
+			block = AllocateAlignedBlock(bytes);
 		}
 		else if (bytes != 0L)
 		{
@@ -1897,19 +1897,19 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool WideStringEquals(std.cl* _Left, char* _Right)
 	{
-		return did(_Left, _Right);
+		return WideStringContentEquals(_Left, _Right);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool StringEquals(std.ck* _Left, sbyte* _Right)
 	{
-		return dig(_Left, _Right);
+		return StringContentEquals(_Left, _Right);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool StringEquals(std.ck* _Left, std.ck* _Right)
 	{
-		return dig(_Left, _Right);
+		return StringContentEquals(_Left, _Right);
 	}
 
 	internal unsafe static std.jl* ConstructCharHolder(std.jl* self, sbyte _Ch)
@@ -2084,7 +2084,7 @@ internal partial class Module1
 
 	internal unsafe static GaldariaBased.CDataBuffer2.DataNode** CopyNodePointers(GaldariaBased.CDataBuffer2.DataNode** _First, GaldariaBased.CDataBuffer2.DataNode** _Last, GaldariaBased.CDataBuffer2.DataNode** _Dest)
 	{
-		return djh(_First, _Last, _Dest);
+		return MoveNodePointers(_First, _Last, _Dest);
 	}
 
 	internal unsafe static GaldariaBased.CDataBuffer2.DataNode** GetNodeIteratorPtr(GaldariaBased.CDataBuffer2.DataNode*** _It)
@@ -2115,11 +2115,11 @@ internal partial class Module1
 
 	internal unsafe static ulong NodeBytes(ulong _Count)
 	{
-		// Same cap and same cmq path as AllocateNodes. Callers sizing node blocks must keep this
-		// check and the 24-byte stride in step.
+		// Same cap and same ThrowBadArrayNewLength path as AllocateNodes. Callers sizing node blocks
+		// must keep this check and the 24-byte stride in step.
 		if (_Count > 768614336404564650L)
 		{
-			cmq();
+			ThrowBadArrayNewLength();
 		}
 		return _Count * 24;
 	}
@@ -2162,7 +2162,7 @@ internal partial class Module1
 	{
 		if (_Count > 2305843009213693951L)
 		{
-			cmq();
+			ThrowBadArrayNewLength();
 		}
 		return _Count * 8;
 	}
@@ -2194,7 +2194,7 @@ internal partial class Module1
 	{
 		if (_Count > long.MaxValue)
 		{
-			cmq();
+			ThrowBadArrayNewLength();
 		}
 		return _Count * 2;
 	}
@@ -2205,13 +2205,13 @@ internal partial class Module1
 		// multiplied.
 		if (_Count > 1152921504606846975L)
 		{
-			cmq();
+			ThrowBadArrayNewLength();
 		}
 		ulong bytes = _Count * 16;
 		void* block;
 		if (bytes >= 4096)
 		{
-			block = coz(bytes);
+			block = AllocateAlignedBlock(bytes);
 		}
 		else if (bytes != 0L)
 		{
@@ -2232,12 +2232,12 @@ internal partial class Module1
 
 	internal unsafe static void UninitializedMoveWide(std.gt* self, std.cl* _First, std.cl* _Last, std.cl* _Dest)
 	{
-		djt(_First, _Last, _Dest, (std.iu*)self);
+		MoveWideStrings(_First, _Last, _Dest, (std.iu*)self);
 	}
 
 	internal unsafe static std.cl* UninitializedCopyWide(std.gt* self, std.cl* _First, std.cl* _Last, std.cl* _Dest)
 	{
-		return djt(_First, _Last, _Dest, (std.iu*)self);
+		return MoveWideStrings(_First, _Last, _Dest, (std.iu*)self);
 	}
 
 	internal unsafe static ulong WideVectorMaxSize(std.gt* self)
@@ -2251,13 +2251,13 @@ internal partial class Module1
 		// byte size overflows.
 		if (_Count > 576460752303423487L)
 		{
-			cmq();
+			ThrowBadArrayNewLength();
 		}
 		ulong bytes = _Count * 32;
 		void* block;
 		if (bytes >= 4096)
 		{
-			block = coz(bytes);
+			block = AllocateAlignedBlock(bytes);
 		}
 		else if (bytes != 0L)
 		{
@@ -2277,12 +2277,12 @@ internal partial class Module1
 
 	internal unsafe static void UninitializedMoveStrings(std.gs* self, std.ck* _First, std.ck* _Last, std.ck* _Dest)
 	{
-		djw(_First, _Last, _Dest, (std.iv*)self);
+		MoveStrings(_First, _Last, _Dest, (std.iv*)self);
 	}
 
 	internal unsafe static std.ck* UninitializedCopyStrings(std.gs* self, std.ck* _First, std.ck* _Last, std.ck* _Dest)
 	{
-		return djw(_First, _Last, _Dest, (std.iv*)self);
+		return MoveStrings(_First, _Last, _Dest, (std.iv*)self);
 	}
 
 	internal unsafe static ulong StringVectorMaxSize(std.gs* self)
@@ -2296,13 +2296,13 @@ internal partial class Module1
 		// bytes.
 		if (_Count > 576460752303423487L)
 		{
-			cmq();
+			ThrowBadArrayNewLength();
 		}
 		ulong bytes = _Count * 32;
 		void* block;
 		if (bytes >= 4096)
 		{
-			block = coz(bytes);
+			block = AllocateAlignedBlock(bytes);
 		}
 		else if (bytes != 0L)
 		{
@@ -2343,7 +2343,7 @@ internal partial class Module1
 
 	internal unsafe static void UninitializedMoveWideTagged(std.gt* self, std.cl* _First, std.cl* _Last, std.cl* _Dest, std.gi tag)
 	{
-		djt(_First, _Last, _Dest, (std.iu*)self);
+		MoveWideStrings(_First, _Last, _Dest, (std.iu*)self);
 	}
 
 	internal unsafe static ulong WideVectorAllocMaxSize(std.iu* allocator)
@@ -2358,7 +2358,7 @@ internal partial class Module1
 
 	internal unsafe static void UninitializedMoveStringsTagged(std.gs* self, std.ck* _First, std.ck* _Last, std.ck* _Dest, std.gi tag)
 	{
-		djw(_First, _Last, _Dest, (std.iv*)self);
+		MoveStrings(_First, _Last, _Dest, (std.iv*)self);
 	}
 
 	internal unsafe static ulong StringVectorAllocMaxSize(std.iv* allocator)
@@ -2488,7 +2488,7 @@ internal partial class Module1
 	{
 		if (_Count > 1152921504606846975L)
 		{
-			cmq();
+			ThrowBadArrayNewLength();
 		}
 		return _Count * 16;
 	}
@@ -2505,7 +2505,7 @@ internal partial class Module1
 	{
 		if (_Count > 576460752303423487L)
 		{
-			cmq();
+			ThrowBadArrayNewLength();
 		}
 		return _Count * 32;
 	}
@@ -2520,10 +2520,10 @@ internal partial class Module1
 	{
 		int result;
 		// Different lengths are unequal without comparing any chars. Equal lengths compare exactly
-		// that many chars with dkq.
+		// that many chars with CompareWideChars.
 		if (_Left_size == _Right_size)
 		{
-			result = ((dkq(_Left, _Right, _Left_size) == 0) ? 1 : 0);
+			result = ((CompareWideChars(_Left, _Right, _Left_size) == 0) ? 1 : 0);
 		}
 		else
 		{
@@ -3196,13 +3196,13 @@ internal partial class Module1
 		// records fit in 64 bits.
 		if (_Count > 121360158379668102L)
 		{
-			cmq();
+			ThrowBadArrayNewLength();
 		}
 		ulong bytes = _Count * 152;
 		void* block;
 		if (bytes >= 4096)
 		{
-			block = coz(bytes);
+			block = AllocateAlignedBlock(bytes);
 		}
 		else if (bytes != 0L)
 		{
@@ -3272,7 +3272,7 @@ internal partial class Module1
 	{
 		if (_Count > 121360158379668102L)
 		{
-			cmq();
+			ThrowBadArrayNewLength();
 		}
 		return _Count * 152;
 	}

@@ -4,7 +4,7 @@ internal static unsafe class NativeStrings
 	internal static std.ck Narrow(string text)
 	{
 		std.ck result = default(std.ck);
-		Module1.cnr(&result);
+		Module1.TidyString(&result);
 		foreach (char c in text)
 		{
 			Module1.AppendChar(&result, (sbyte)c);
@@ -17,7 +17,7 @@ internal static unsafe class NativeStrings
 	internal static std.cl Wide(string text)
 	{
 		std.cl result = default(std.cl);
-		Module1.dbe(&result);
+		Module1.TidyWideString(&result);
 		char* data = (char*)&result;
 		if (text.Length > 7)
 		{

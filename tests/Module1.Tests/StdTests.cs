@@ -29,7 +29,7 @@ public unsafe class StdTests
 		Assert.Equal(15ul, Capacity(&source));
 		Module1.AssignString(&target, &target);
 		Assert.True(Module1.StringEquals(&target, Win32StandInTests.Ansi("a text too long for the buffer")));
-		Module1.cnr(&target);
+		Module1.TidyString(&target);
 	}
 
 	[Fact]
@@ -41,7 +41,7 @@ public unsafe class StdTests
 		Module1.AppendChar(&text, (sbyte)'g');
 		Assert.Equal(22ul, Capacity(&text));
 		Assert.True(Module1.StringEquals(&text, Win32StandInTests.Ansi("0123456789abcdefg")));
-		Module1.cnr(&text);
+		Module1.TidyString(&text);
 	}
 
 	[Fact]
@@ -64,7 +64,7 @@ public unsafe class StdTests
 			Assert.False(Module1.WideStringEquals(&wide, shorterText));
 			Assert.False(Module1.WideStringEquals(&wide, otherText));
 		}
-		Module1.dbe(&wide);
+		Module1.TidyWideString(&wide);
 	}
 
 	[Fact]

@@ -3,12 +3,12 @@ using System.Runtime.InteropServices;
 // The base library's OS helpers: the auto lock, directory records, process launch, trace category.
 internal partial class Module1
 {
-	internal unsafe static void crv(void* pCritical)
+	internal unsafe static void EnterCritical(void* pCritical)
 	{
 		EnterCriticalSection((_RTL_CRITICAL_SECTION*)pCritical);
 	}
 
-	internal unsafe static void crw(ulong critical)
+	internal unsafe static void LeaveCritical(ulong critical)
 	{
 		LeaveCriticalSection((_RTL_CRITICAL_SECTION*)critical);
 	}
@@ -17,7 +17,7 @@ internal partial class Module1
 	/// The directory record's destructor: closes the search handle at 592 unless it is
 	/// INVALID_HANDLE_VALUE and frees the searched path at 600.
 	/// </summary>
-	internal unsafe static void csa(GaldariaBased.find_data* self)
+	internal unsafe static void CloseFindData(GaldariaBased.find_data* self)
 	{
 		void* handle = *(void**)((byte*)self + 592);
 		if (handle != (void*)(-1))
@@ -32,7 +32,7 @@ internal partial class Module1
 	/// information lands at 64 in its own layout; with bWait the exit code lands at 88.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool cut(GaldariaBased.CGaldariaBasedProcess* self, [MarshalAs(UnmanagedType.U1)] bool bSuspend, [MarshalAs(UnmanagedType.U1)] bool bWait)
+	internal unsafe static bool StartProcess(GaldariaBased.CGaldariaBasedProcess* self, [MarshalAs(UnmanagedType.U1)] bool bSuspend, [MarshalAs(UnmanagedType.U1)] bool bWait)
 	{
 		byte* process = (byte*)self;
 		_STARTUPINFOW startupInfo = default(_STARTUPINFOW);
@@ -52,7 +52,7 @@ internal partial class Module1
 	}
 
 	// The trace category's constructors keep nothing, so it frees nothing.
-	internal unsafe static void dtd(ATL.qc* self)
+	internal unsafe static void DestroyTraceCategory(ATL.qc* self)
 	{
 	}
 }

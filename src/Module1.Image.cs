@@ -8,7 +8,7 @@ internal partial class Module1
 	/// GDI+'s Bitmap(IStream*, BOOL) constructor on the 24-byte block: the native bitmap and the
 	/// status are kept after the vtable slot, at 8 and 16, as an Image keeps them.
 	/// </summary>
-	internal unsafe static Gdiplus.Bitmap* dpp(Gdiplus.Bitmap* self, IStream* stream, int useIcm)
+	internal unsafe static Gdiplus.Bitmap* ConstructBitmap(Gdiplus.Bitmap* self, IStream* stream, int useIcm)
 	{
 		Gdiplus.GpBitmap* bitmap = null;
 		Gdiplus.Status status = (useIcm != 0) ? GdipCreateBitmapFromStreamICM(stream, &bitmap) : GdipCreateBitmapFromStream(stream, &bitmap);
@@ -17,7 +17,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static Gdiplus.Bitmap* dsn(Billfish.CBFImage* self, void* lpData, uint iLength)
+	internal unsafe static Gdiplus.Bitmap* BitmapFromMemory(Billfish.CBFImage* self, void* lpData, uint iLength)
 	{
 		void* block = GlobalAlloc(0u, iLength);
 		if (block == null)
@@ -42,7 +42,7 @@ internal partial class Module1
 	/// stays.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool dsh(Billfish.CBFImage* self, Gdiplus.Bitmap* lpImage)
+	internal unsafe static bool LoadFromBitmap(Billfish.CBFImage* self, Gdiplus.Bitmap* lpImage)
 	{
 		if (lpImage == null)
 		{
@@ -95,7 +95,7 @@ internal partial class Module1
 		return (std.cl*)((byte*)self + 16 + 32 * index);
 	}
 
-	internal unsafe static void drf(tag_Codec* self, tag_Codec* _Right)
+	internal unsafe static void CopyConstructCodec(tag_Codec* self, tag_Codec* _Right)
 	{
 		memmove(self, _Right, 16);
 		for (int i = 0; i < 4; i++)
@@ -105,7 +105,7 @@ internal partial class Module1
 		*(ulong*)((byte*)self + 144) = *(ulong*)((byte*)_Right + 144);
 	}
 
-	internal unsafe static void fcd(tag_Codec* self, tag_Codec* _Right)
+	internal unsafe static void MoveConstructCodec(tag_Codec* self, tag_Codec* _Right)
 	{
 		memmove(self, _Right, 152);
 		for (int i = 0; i < 4; i++)
@@ -114,7 +114,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void drg(tag_Codec* self)
+	internal unsafe static void DestructCodec(tag_Codec* self)
 	{
 		for (int i = 0; i < 4; i++)
 		{
@@ -122,21 +122,21 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static tag_Codec* dvr(tag_Codec* _First, tag_Codec* _Last, tag_Codec* _Dest, std.qj* allocator)
+	internal unsafe static tag_Codec* CopyCodecs(tag_Codec* _First, tag_Codec* _Last, tag_Codec* _Dest, std.qj* allocator)
 	{
 		for (; _First != _Last; _First++, _Dest++)
 		{
-			drf(_Dest, _First);
+			CopyConstructCodec(_Dest, _First);
 		}
 		return _Dest;
 	}
 
-	internal unsafe static void dsx(std.pj* self, tag_Codec* _Val)
+	internal unsafe static void EmplaceBackCodec(std.pj* self, tag_Codec* _Val)
 	{
 		tag_Codec** vector = (tag_Codec**)self;
 		if (vector[1] != vector[2])
 		{
-			drf(vector[1], _Val);
+			CopyConstructCodec(vector[1], _Val);
 			vector[1]++;
 			return;
 		}
@@ -145,19 +145,19 @@ internal partial class Module1
 		ulong newCapacity = Math.Max(capacity + capacity / 2, size + 1);
 		tag_Codec* block = AllocateCodecs((std.qj*)self, newCapacity);
 		// The new record first: _Val may be one of the records about to be freed.
-		drf(block + size, _Val);
+		CopyConstructCodec(block + size, _Val);
 		UninitializedMoveCodecs(self, vector[0], vector[1], block);
-		dtm(self);
+		TidyCodecVector(self);
 		vector[0] = block;
 		vector[1] = block + size + 1;
 		vector[2] = block + newCapacity;
 	}
 
-	internal unsafe static void dtm(std.pj* self)
+	internal unsafe static void TidyCodecVector(std.pj* self)
 	{
 		for (tag_Codec* codec = *(tag_Codec**)self; codec != *((tag_Codec**)self + 1); codec++)
 		{
-			drg(codec);
+			DestructCodec(codec);
 		}
 		ReleaseVector(self);
 	}

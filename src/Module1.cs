@@ -1158,7 +1158,7 @@ internal partial class Module1
 		*(long*)self = (long)pCritical;
 		if (pCritical != null)
 		{
-			crv(pCritical);
+			EnterCritical(pCritical);
 		}
 		return self;
 	}
@@ -1169,7 +1169,7 @@ internal partial class Module1
 		ulong critical = (ulong)(*(long*)self);
 		if (critical != 0)
 		{
-			crw(critical);
+			LeaveCritical(critical);
 		}
 	}
 
@@ -1207,23 +1207,24 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Runs csa, then frees with the 632-byte size. Null input is ignored.
+	/// Runs CloseFindData, then frees with the 632-byte size. Null input is ignored.
 	/// </summary>
 	internal unsafe static void DeleteFindData(GaldariaBased.find_data* pFindData)
 	{
 		if (pFindData != null)
 		{
-			csa(pFindData);
+			CloseFindData(pFindData);
 			delete(pFindData, 632UL);
 		}
 	}
 
 	/// <summary>
-	/// Bit 1 of flags decides whether memory is freed after csa. Without it, only the cleanup runs.
+	/// Bit 1 of flags decides whether memory is freed after CloseFindData. Without it, only the
+	/// cleanup runs.
 	/// </summary>
 	internal unsafe static void* DestroyFindData(GaldariaBased.find_data* self, uint flags)
 	{
-		csa(self);
+		CloseFindData(self);
 		if ((flags & 1) != 0)
 		{
 			delete(self, 632UL);
@@ -1300,13 +1301,13 @@ internal partial class Module1
 	internal unsafe static bool Launch(GaldariaBased.CGaldariaBasedProcess* self, [MarshalAs(UnmanagedType.U1)] bool bSuspend)
 	{
 		// Same as LaunchAndWait but passes false for the wait flag.
-		return cut(self, bSuspend, false);
+		return StartProcess(self, bSuspend, false);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool LaunchAndWait(GaldariaBased.CGaldariaBasedProcess* self, [MarshalAs(UnmanagedType.U1)] bool bSuspend)
 	{
-		return cut(self, bSuspend, true);
+		return StartProcess(self, bSuspend, true);
 	}
 
 	/// <summary>
@@ -1710,13 +1711,13 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Null is ignored. Otherwise csa runs before the 632-byte block is freed.
+	/// Null is ignored. Otherwise CloseFindData runs before the 632-byte block is freed.
 	/// </summary>
 	internal unsafe static void FreeFindData(GaldariaBased.find_data* p)
 	{
 		if (p != null)
 		{
-			csa(p);
+			CloseFindData(p);
 			delete(p, 632UL);
 		}
 	}
@@ -2812,7 +2813,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Allocates 24 bytes from GDI+ memory and builds the bitmap in place with dpp.
+	/// Allocates 24 bytes from GDI+ memory and builds the bitmap in place with ConstructBitmap.
 	/// </summary>
 	internal unsafe static Gdiplus.Bitmap* BitmapFromStream(IStream* stream, int useEmbeddedColorManagement)
 	{
@@ -2823,7 +2824,7 @@ internal partial class Module1
 		{
 			if (bitmap != null)
 			{
-				result = dpp(bitmap, stream, useEmbeddedColorManagement);
+				result = ConstructBitmap(bitmap, stream, useEmbeddedColorManagement);
 			}
 			else
 			{
@@ -2833,7 +2834,7 @@ internal partial class Module1
 		}
 		finally
 		{
-			// If dpp throws, the flag is never set, and the raw block goes back through
+			// If ConstructBitmap throws, the flag is never set, and the raw block goes back through
 			// GdipDelete.
 			if (!constructed)
 			{
@@ -2980,9 +2981,10 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool LoadFromMemory(Billfish.CBFImage* self, void* lpData, uint iLength)
 	{
-		// Builds the bitmap with dsn, then hands it to dsh. The result is dsh's.
-		Gdiplus.Bitmap* bitmap = dsn(self, lpData, iLength);
-		return dsh(self, bitmap);
+		// Builds the bitmap with BitmapFromMemory, then hands it to LoadFromBitmap. The result is
+		// LoadFromBitmap's.
+		Gdiplus.Bitmap* bitmap = BitmapFromMemory(self, lpData, iLength);
+		return LoadFromBitmap(self, bitmap);
 	}
 
 	internal unsafe static tag_Codec* CodecAt(std.pj* self, ulong _Pos)
@@ -2994,12 +2996,12 @@ internal partial class Module1
 
 	internal unsafe static void PushCodec(std.pj* self, tag_Codec* _Val)
 	{
-		dsx(self, _Val);
+		EmplaceBackCodec(self, _Val);
 	}
 
 	internal unsafe static void DestroyCodecVector(std.pj* self)
 	{
-		dtm(self);
+		TidyCodecVector(self);
 	}
 
 	internal unsafe static std.qj* GetCodecAllocator(std.pj* self)
@@ -3133,7 +3135,7 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseTraceCategory(ATL.qc* self)
 	{
-		dtd(self);
+		DestroyTraceCategory(self);
 	}
 
 	internal unsafe static sbyte* UnwrapCharIterator(std.gx* _It)
@@ -3163,7 +3165,7 @@ internal partial class Module1
 
 	internal unsafe static void ConstructCodec(std.qj* allocator, tag_Codec* _Ptr, tag_Codec* source)
 	{
-		drf(_Ptr, source);
+		CopyConstructCodec(_Ptr, source);
 	}
 
 	internal unsafe static sbyte* GetCharIteratorPointer(std.gx* self)
@@ -3177,12 +3179,12 @@ internal partial class Module1
 
 	internal unsafe static void UninitializedMoveCodecs(std.pj* self, tag_Codec* _First, tag_Codec* _Last, tag_Codec* _Dest)
 	{
-		dvr(_First, _Last, _Dest, (std.qj*)self);
+		CopyCodecs(_First, _Last, _Dest, (std.qj*)self);
 	}
 
 	internal unsafe static tag_Codec* UninitializedCopyCodecs(std.pj* self, tag_Codec* _First, tag_Codec* _Last, tag_Codec* _Dest)
 	{
-		return dvr(_First, _Last, _Dest, (std.qj*)self);
+		return CopyCodecs(_First, _Last, _Dest, (std.qj*)self);
 	}
 
 	internal unsafe static ulong CodecVectorMaxSize(std.pj* self)
@@ -3227,7 +3229,7 @@ internal partial class Module1
 
 	internal unsafe static void UninitializedMoveCodecsTagged(std.pj* self, tag_Codec* _First, tag_Codec* _Last, tag_Codec* _Dest, std.gi tag)
 	{
-		dvr(_First, _Last, _Dest, (std.qj*)self);
+		CopyCodecs(_First, _Last, _Dest, (std.qj*)self);
 	}
 
 	internal unsafe static ulong CodecAllocMaxSize(std.qj* allocator)
@@ -3256,7 +3258,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyCodec(std.qj* allocator, tag_Codec* _Ptr)
 	{
-		drg(_Ptr);
+		DestructCodec(_Ptr);
 	}
 
 	internal unsafe static tag_Codec* UnwrapCodecPtr(tag_Codec** _It)
@@ -3279,7 +3281,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteCodec(tag_Codec* self, uint flags)
 	{
-		drg(self);
+		DestructCodec(self);
 		if ((flags & 1) != 0)
 		{
 			delete(self, 152uL);
@@ -3309,7 +3311,7 @@ internal partial class Module1
 
 	internal unsafe static void ConstructCodecMove(std.qj* allocator, tag_Codec* _Ptr, tag_Codec* source)
 	{
-		fcd(_Ptr, source);
+		MoveConstructCodec(_Ptr, source);
 	}
 
 	internal unsafe static void* @new(ulong size, void* _Where, aa.__clr_placement_new_t tag)

@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 // The start-up support classes that a C++/CLI module carries beside its global functions.
-namespace f
+namespace CrtImplementationDetails
 {
 	// Holds one GCHandle to the message of the start-up step under way.
 	[StructLayout(LayoutKind.Sequential, Size = 8)]

@@ -62,11 +62,11 @@ internal partial class Module1
 	internal static std.pj codecVector;
 
 	[FixedAddressValueType]
-	internal static msclr.xx presentationSlot;
+	internal static msclr.auto_gcroot presentationSlot;
 
 	unsafe static Module1()
 	{
-		f.LanguageSupport support;
+		CrtImplementationDetails.LanguageSupport support;
 		ConstructLanguageSupport(&support);
 		try
 		{
@@ -99,7 +99,7 @@ internal partial class Module1
 	}
 
 	[SecurityCritical]
-	internal unsafe static void InitializeModule(f.LanguageSupport* support)
+	internal unsafe static void InitializeModule(CrtImplementationDetails.LanguageSupport* support)
 	{
 		isDefaultDomain = AppDomain.CurrentDomain.IsDefaultAppDomain();
 		defaultDomainFlag = isDefaultDomain;
@@ -107,18 +107,18 @@ internal partial class Module1
 		{
 			InitializeDefaultAppDomain(support);
 		}
-		SetHandleString((yz*)support, "The C++ module failed to load during vtable initialization.\n");
-		initializedVtables = f.Progress.Started;
+		SetHandleString((StringRoot*)support, "The C++ module failed to load during vtable initialization.\n");
+		initializedVtables = CrtImplementationDetails.Progress.Started;
 		// The module has no vtables to fix up.
-		initializedVtables = f.Progress.Finished;
+		initializedVtables = CrtImplementationDetails.Progress.Finished;
 		// The native and per-process steps run once, in the default domain.
 		if (isDefaultDomain)
 		{
-			SetHandleString((yz*)support, "The C++ module failed to load during native initialization.\n");
-			initializedNative = f.Progress.Started;
+			SetHandleString((StringRoot*)support, "The C++ module failed to load during native initialization.\n");
+			initializedNative = CrtImplementationDetails.Progress.Started;
 			if (!__scrt_is_safe_for_managed_code())
 			{
-				ThrowModuleLoadException(GetHandleString((yz*)support));
+				ThrowModuleLoadException(GetHandleString((StringRoot*)support));
 			}
 			if (__scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized)
 			{
@@ -131,9 +131,9 @@ internal partial class Module1
 				nativeInitializedFromConstructor = true;
 			}
 			nativeInitialized = true;
-			initializedNative = f.Progress.Finished;
-			SetHandleString((yz*)support, "The C++ module failed to load during process initialization.\n");
-			initializedPerProcess = f.Progress.Started;
+			initializedNative = CrtImplementationDetails.Progress.Finished;
+			SetHandleString((StringRoot*)support, "The C++ module failed to load during process initialization.\n");
+			initializedPerProcess = CrtImplementationDetails.Progress.Started;
 			_initatexit_m();
 			fixed (ATL.CAtlReleaseManagedClassFactories* factories = &releaseManagedClassFactories)
 			{
@@ -142,18 +142,18 @@ internal partial class Module1
 			RegisterModuleCleanup();
 			codecVector = default(std.pj);
 			RegisterCodecCleanup();
-			fixed (msclr.xx* slot = &presentationSlot)
+			fixed (msclr.auto_gcroot* slot = &presentationSlot)
 			{
 				ConstructPresentationRoot(slot, null);
 			}
 			RegisterLoaderCleanup();
 			perProcessInitialized = true;
-			initializedPerProcess = f.Progress.Finished;
+			initializedPerProcess = CrtImplementationDetails.Progress.Finished;
 		}
-		SetHandleString((yz*)support, "The C++ module failed to load during appdomain initialization.\n");
-		initializedPerAppDomain = f.Progress.Started;
+		SetHandleString((StringRoot*)support, "The C++ module failed to load during appdomain initialization.\n");
+		initializedPerAppDomain = CrtImplementationDetails.Progress.Started;
 		_initatexit_app_domain();
-		initializedPerAppDomain = f.Progress.Finished;
+		initializedPerAppDomain = CrtImplementationDetails.Progress.Finished;
 		initialized = 1;
 		InitializeUninitializer(support);
 	}
@@ -315,10 +315,10 @@ internal partial class Module1
 
 	internal unsafe static void CleanupLoader()
 	{
-		fixed (msclr.xx* slot = &presentationSlot)
+		fixed (msclr.auto_gcroot* slot = &presentationSlot)
 		{
 			ResetPresentation(slot, null);
-			FreeRoot((xy*)slot);
+			FreeRoot((PresentationRoot*)slot);
 		}
 	}
 }

@@ -13,10 +13,10 @@ internal partial class Module1
 	internal static int uninitialized;
 
 	[FixedAddressValueType]
-	internal static f.Progress initializedVtables;
+	internal static CrtImplementationDetails.Progress initializedVtables;
 
 	[FixedAddressValueType]
-	internal static f.Progress initializedNative;
+	internal static CrtImplementationDetails.Progress initializedNative;
 
 	[FixedAddressValueType]
 	internal static int initialized;
@@ -25,10 +25,10 @@ internal partial class Module1
 	internal static bool isDefaultDomain;
 
 	[FixedAddressValueType]
-	internal static f.Progress initializedPerProcess;
+	internal static CrtImplementationDetails.Progress initializedPerProcess;
 
 	[FixedAddressValueType]
-	internal static f.Progress initializedPerAppDomain;
+	internal static CrtImplementationDetails.Progress initializedPerAppDomain;
 
 	[FixedAddressValueType]
 	internal unsafe static void* __onexitend_app_domain;
@@ -3345,12 +3345,12 @@ internal partial class Module1
 		return false;
 	}
 
-	internal unsafe static Presentation GetPresentation(msclr.xx* self)
+	internal unsafe static Presentation GetPresentation(msclr.auto_gcroot* self)
 	{
-		return GetTarget((xy*)self);
+		return GetTarget((PresentationRoot*)self);
 	}
 
-	internal unsafe static msclr.xx* AssignPresentation(msclr.xx* self, Presentation _right)
+	internal unsafe static msclr.auto_gcroot* AssignPresentation(msclr.auto_gcroot* self, Presentation _right)
 	{
 		ReplacePresentation(self, _right);
 		return self;
@@ -3360,7 +3360,7 @@ internal partial class Module1
 	/// Allocates a normal GCHandle so the managed Presentation stays reachable while only the
 	/// native slot holds it. FreeRoot must release it.
 	/// </summary>
-	internal unsafe static msclr.xx* ConstructPresentationRoot(msclr.xx* self, Presentation _ptr)
+	internal unsafe static msclr.auto_gcroot* ConstructPresentationRoot(msclr.auto_gcroot* self, Presentation _ptr)
 	{
 		IntPtr handle = (IntPtr)GCHandle.Alloc(_ptr);
 		*(long*)self = handle.ToInt64();
@@ -3368,7 +3368,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static Presentation GetTarget(xy* self)
+	internal unsafe static Presentation GetTarget(PresentationRoot* self)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(long*)self);
 		return (Presentation)handle.Target;
@@ -3376,13 +3376,13 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static void FreeRoot(xy* self)
+	internal unsafe static void FreeRoot(PresentationRoot* self)
 	{
 		((GCHandle)(IntPtr)(*(long*)self)).Free();
 		*(long*)self = 0L;
 	}
 
-	internal unsafe static xy* ConstructRoot(xy* self, Presentation t)
+	internal unsafe static PresentationRoot* ConstructRoot(PresentationRoot* self, Presentation t)
 	{
 		IntPtr handle = (IntPtr)GCHandle.Alloc(t);
 		*(long*)self = handle.ToInt64();
@@ -3390,12 +3390,12 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool HasPresentation(msclr.xx* self)
+	internal unsafe static bool HasPresentation(msclr.auto_gcroot* self)
 	{
-		return GetTarget((xy*)self) != null;
+		return GetTarget((PresentationRoot*)self) != null;
 	}
 
-	internal unsafe static msclr.xx* ResetPresentation(msclr.xx* self, Presentation _right)
+	internal unsafe static msclr.auto_gcroot* ResetPresentation(msclr.auto_gcroot* self, Presentation _right)
 	{
 		ReplacePresentation(self, _right);
 		return self;
@@ -3405,9 +3405,9 @@ internal partial class Module1
 	/// Replacing with the same object is a no-op and does not dispose it. Otherwise the old
 	/// Presentation is disposed before the handle points to the new one.
 	/// </summary>
-	internal unsafe static void ReplacePresentation(msclr.xx* self, Presentation _new_ptr)
+	internal unsafe static void ReplacePresentation(msclr.auto_gcroot* self, Presentation _new_ptr)
 	{
-		xy* root = (xy*)self;
+		PresentationRoot* root = (PresentationRoot*)self;
 		if (GetTarget(root) != _new_ptr)
 		{
 			if (GetTarget(root) != null)
@@ -3420,7 +3420,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static xy* SetTarget(xy* self, Presentation t)
+	internal unsafe static PresentationRoot* SetTarget(PresentationRoot* self, Presentation t)
 	{
 		// The handle stays the same and only its target changes, so the slot needs no rewrite.
 		GCHandle handle = (GCHandle)(IntPtr)(*(long*)self);
@@ -3437,22 +3437,22 @@ internal partial class Module1
 
 	internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
 	{
-		throw new f.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+		throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
 	}
 
 	internal static void ThrowModuleLoadException(string errorMessage)
 	{
-		throw new f.ModuleLoadException(errorMessage);
+		throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
 	}
 
 	internal static void ThrowModuleLoadException(string errorMessage, Exception innerException)
 	{
-		throw new f.ModuleLoadException(errorMessage, innerException);
+		throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
 	}
 
 	internal static void RegisterModuleUninitializer(EventHandler handler)
 	{
-		f.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+		CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -3506,36 +3506,36 @@ internal partial class Module1
 
 	internal static void ResetPerProcess()
 	{
-		initializedPerProcess = f.Progress.NotStarted;
+		initializedPerProcess = CrtImplementationDetails.Progress.NotStarted;
 	}
 
 	internal static void ResetVtables()
 	{
-		initializedVtables = f.Progress.NotStarted;
+		initializedVtables = CrtImplementationDetails.Progress.NotStarted;
 	}
 
 	internal static void ResetPerAppDomain()
 	{
-		initializedPerAppDomain = f.Progress.NotStarted;
+		initializedPerAppDomain = CrtImplementationDetails.Progress.NotStarted;
 	}
 
 	internal static void ResetNative()
 	{
-		initializedNative = f.Progress.NotStarted;
+		initializedNative = CrtImplementationDetails.Progress.NotStarted;
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static void InitializeDefaultAppDomain(f.LanguageSupport* support)
+	internal unsafe static void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* support)
 	{
-		SetHandleString((yz*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		SetHandleString((StringRoot*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		EnterDefaultDomain();
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static void InitializeUninitializer(f.LanguageSupport* support)
+	internal unsafe static void InitializeUninitializer(CrtImplementationDetails.LanguageSupport* support)
 	{
-		SetHandleString((yz*)support, "The C++ module failed to load during registration for the unload events.\n");
+		SetHandleString((StringRoot*)support, "The C++ module failed to load during registration for the unload events.\n");
 		RegisterModuleUninitializer(DomainUnload);
 	}
 
@@ -3585,7 +3585,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-	internal unsafe static void Cleanup(f.LanguageSupport* support, Exception innerException)
+	internal unsafe static void Cleanup(CrtImplementationDetails.LanguageSupport* support, Exception innerException)
 	{
 		// Same decrement-and-teardown as DomainUnload, used when start-up fails after the count
 		// was raised.
@@ -3610,22 +3610,22 @@ internal partial class Module1
 	}
 
 	[SecurityCritical]
-	internal unsafe static f.LanguageSupport* ConstructLanguageSupport(f.LanguageSupport* support)
+	internal unsafe static CrtImplementationDetails.LanguageSupport* ConstructLanguageSupport(CrtImplementationDetails.LanguageSupport* support)
 	{
-		AllocHandle((yz*)support);
+		AllocHandle((StringRoot*)support);
 		return support;
 	}
 
 	[SecurityCritical]
-	internal unsafe static void DestroyLanguageSupport(f.LanguageSupport* support)
+	internal unsafe static void DestroyLanguageSupport(CrtImplementationDetails.LanguageSupport* support)
 	{
-		FreeHandle((yz*)support);
+		FreeHandle((StringRoot*)support);
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-	internal unsafe static void Initialize(f.LanguageSupport* support)
+	internal unsafe static void Initialize(CrtImplementationDetails.LanguageSupport* support)
 	{
 		bool counted = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
@@ -3633,7 +3633,7 @@ internal partial class Module1
 		{
 			// The message is set first so any failure below reports it, unless a later step
 			// replaces it.
-			SetHandleString((yz*)support, "The C++ module failed to load.\n");
+			SetHandleString((StringRoot*)support, "The C++ module failed to load.\n");
 			// The increment and the flag sit in a finally of a constrained region, so an abort
 			// cannot leave the count raised without the flag set.
 			RuntimeHelpers.PrepareConstrainedRegions();
@@ -3656,7 +3656,7 @@ internal partial class Module1
 				Cleanup(support, ex);
 			}
 			// The thrown message is whatever the handle string held at the failure point.
-			ThrowModuleLoadException(GetHandleString((yz*)support), ex);
+			ThrowModuleLoadException(GetHandleString((StringRoot*)support), ex);
 		}
 		catch
 		{
@@ -3664,19 +3664,19 @@ internal partial class Module1
 			{
 				Cleanup(support, null);
 			}
-			ThrowModuleLoadException(GetHandleString((yz*)support), null);
+			ThrowModuleLoadException(GetHandleString((StringRoot*)support), null);
 		}
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static string GetHandleString(yz* handle)
+	internal unsafe static string GetHandleString(StringRoot* handle)
 	{
 		return (string)((GCHandle)(IntPtr)(*(long*)handle)).Target;
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static yz* SetHandleString(yz* handle, string t)
+	internal unsafe static StringRoot* SetHandleString(StringRoot* handle, string t)
 	{
 		GCHandle gcHandle = (GCHandle)(IntPtr)(*(long*)handle);
 		gcHandle.Target = t;
@@ -3685,7 +3685,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void FreeHandle(yz* handle)
+	internal unsafe static void FreeHandle(StringRoot* handle)
 	{
 		((GCHandle)(IntPtr)(*(long*)handle)).Free();
 		*(long*)handle = 0L;
@@ -3693,7 +3693,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
-	internal unsafe static yz* AllocHandle(yz* handle)
+	internal unsafe static StringRoot* AllocHandle(StringRoot* handle)
 	{
 		// The handle starts with a null target. SetHandleString fills it in later, and FreeHandle
 		// must release it.
@@ -3855,7 +3855,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static ModuleHandle GetThisModuleHandle()
 	{
-		return typeof(f.ThisModule).Module.ModuleHandle;
+		return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
 	}
 
 	[SecurityCritical]

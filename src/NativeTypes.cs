@@ -166,16 +166,16 @@ internal struct tag_Codec
 {
 }
 
-// GCHandle roots: one 8-byte handle each.
+// gcroots of a presentation and of a string: one 8-byte GCHandle each.
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct xy
+internal struct PresentationRoot
 {
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct yz
+internal struct StringRoot
 {
 }
 
@@ -190,7 +190,7 @@ namespace msclr
 {
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
 	[NativeCppClass]
-	internal struct xx
+	internal struct auto_gcroot
 	{
 	}
 }

@@ -16,7 +16,7 @@ public unsafe class PresentationSlotTests
 	[Fact]
 	public void SlotKeepsAndReplacesThePresentation()
 	{
-		msclr.xx slot;
+		msclr.auto_gcroot slot;
 		Module1.ConstructPresentationRoot(&slot, null);
 		Assert.False(Module1.HasPresentation(&slot));
 		var first = new CountingPresentation();
@@ -35,7 +35,7 @@ public unsafe class PresentationSlotTests
 		Module1.ResetPresentation(&slot, null);
 		Assert.Equal(1, second.Disposals);
 		Assert.False(Module1.HasPresentation(&slot));
-		Module1.FreeRoot((xy*)&slot);
+		Module1.FreeRoot((PresentationRoot*)&slot);
 		Assert.Equal(0L, *(long*)&slot);
 	}
 }

@@ -38,7 +38,7 @@ public unsafe class StartupTests
 
 	private static void Initialize()
 	{
-		f.LanguageSupport support;
+		CrtImplementationDetails.LanguageSupport support;
 		Module1.ConstructLanguageSupport(&support);
 		try
 		{
@@ -71,10 +71,10 @@ public unsafe class StartupTests
 		typeof(Module1).TypeInitializer.Invoke(null, null);
 		Assert.Equal(1, Module1.initialized);
 		Assert.True(Module1.isDefaultDomain);
-		Assert.Equal(f.Progress.Finished, Module1.initializedVtables);
-		Assert.Equal(f.Progress.Finished, Module1.initializedNative);
-		Assert.Equal(f.Progress.Finished, Module1.initializedPerProcess);
-		Assert.Equal(f.Progress.Finished, Module1.initializedPerAppDomain);
+		Assert.Equal(CrtImplementationDetails.Progress.Finished, Module1.initializedVtables);
+		Assert.Equal(CrtImplementationDetails.Progress.Finished, Module1.initializedNative);
+		Assert.Equal(CrtImplementationDetails.Progress.Finished, Module1.initializedPerProcess);
+		Assert.Equal(CrtImplementationDetails.Progress.Finished, Module1.initializedPerAppDomain);
 		Assert.Equal(__scrt_native_startup_state.initialized, Module1.__scrt_current_native_startup_state);
 		fixed (ATL.CAtlComModule* module = &Module1.atlComModule)
 		{
@@ -91,7 +91,7 @@ public unsafe class StartupTests
 		Module1._atexit_m(&First);
 		Module1._atexit_m(&Second);
 		var presentation = new PresentationSlotTests.CountingPresentation();
-		fixed (msclr.xx* slot = &Module1.presentationSlot)
+		fixed (msclr.auto_gcroot* slot = &Module1.presentationSlot)
 		{
 			Module1.AssignPresentation(slot, presentation);
 		}
@@ -138,10 +138,10 @@ public unsafe class StartupTests
 		Module1.__scrt_native_dllmain_reason = 1;
 		try
 		{
-			var error = Assert.Throws<f.ModuleLoadException>(() => Initialize());
+			var error = Assert.Throws<CrtImplementationDetails.ModuleLoadException>(() => Initialize());
 			Assert.Equal("The C++ module failed to load during native initialization.\n", error.Message);
-			Assert.Equal(f.Progress.Finished, Module1.initializedVtables);
-			Assert.Equal(f.Progress.Started, Module1.initializedNative);
+			Assert.Equal(CrtImplementationDetails.Progress.Finished, Module1.initializedVtables);
+			Assert.Equal(CrtImplementationDetails.Progress.Started, Module1.initializedNative);
 			Assert.Equal(0, Module1.initialized);
 		}
 		finally

@@ -3822,9 +3822,8 @@ internal partial class Module1
 		// 256 bytes from AllocHGlobal hold 32 eight-byte function pointers, which is why the size
 		// is set to 32. Begin equals end, so the list starts empty, and the begin pointer is
 		// stored encoded.
-		bool expected = true;
 		int result = 0;
-		if (InitializeLock() == expected)
+		if (InitializeLock())
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(256);
 			__onexitbegin_m = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
@@ -3841,8 +3840,7 @@ internal partial class Module1
 	{
 		// Same 256-byte, 32-slot layout as _initatexit_m. This version returns 1 even when the
 		// lock was not initialized.
-		bool expected = true;
-		if (InitializeLock() == expected)
+		if (InitializeLock())
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(256);
 			__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(intPtr.ToPointer());

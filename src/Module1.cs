@@ -1188,7 +1188,7 @@ internal partial class Module1
 		return timeGetTime();
 	}
 
-	internal unsafe static void ResetFindHandle(GaldariaBased.gr* self)
+	internal unsafe static void ResetFindHandle(GaldariaBased.FindHandle* self)
 	{
 		// The pointer is zeroed after freeing, so a second reset on the same holder does nothing.
 		ulong findData = (ulong)(*(long*)self);
@@ -1371,7 +1371,7 @@ internal partial class Module1
 		TidyWideStringVector(self);
 	}
 
-	internal unsafe static GaldariaBased.find_data* ReleaseFindData(GaldariaBased.gy* self)
+	internal unsafe static GaldariaBased.find_data* ReleaseFindData(GaldariaBased.FindDataHolder* self)
 	{
 		// Hands the pointer to the caller and clears the holder, so the holder will not free it
 		// later.
@@ -1380,7 +1380,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static void DestroyFindDataPtr(GaldariaBased.gy* self)
+	internal unsafe static void DestroyFindDataPtr(GaldariaBased.FindDataHolder* self)
 	{
 		// Frees only when non-null and then clears, so double destruction is a no-op.
 		ulong findData = (ulong)(*(long*)self);
@@ -1403,12 +1403,12 @@ internal partial class Module1
 		TidyStringVector(self);
 	}
 
-	internal unsafe static void* GetBuffer(GaldariaBased.gz* self)
+	internal unsafe static void* GetBuffer(GaldariaBased.BufferHolder* self)
 	{
 		return (void*)(*(long*)self);
 	}
 
-	internal unsafe static void FreeBuffer(GaldariaBased.gz* self)
+	internal unsafe static void FreeBuffer(GaldariaBased.BufferHolder* self)
 	{
 		// Same free-and-zero pattern as FreeMallocBuffer.
 		ulong buffer = (ulong)(*(long*)self);
@@ -1419,7 +1419,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void* DetachBuffer(GaldariaBased.gz* self)
+	internal unsafe static void* DetachBuffer(GaldariaBased.BufferHolder* self)
 	{
 		// Ownership of the buffer moves to the caller, and the holder is left empty.
 		void* result = (void*)(*(long*)self);
@@ -1427,12 +1427,12 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static void* GetBufferPtr(GaldariaBased.gz* self)
+	internal unsafe static void* GetBufferPtr(GaldariaBased.BufferHolder* self)
 	{
 		return (void*)(*(long*)self);
 	}
 
-	internal unsafe static void FreeBufferPtr(GaldariaBased.gz* self)
+	internal unsafe static void FreeBufferPtr(GaldariaBased.BufferHolder* self)
 	{
 		// Same free-and-zero pattern as FreeBuffer.
 		ulong buffer = (ulong)(*(long*)self);
@@ -1443,7 +1443,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static GaldariaBased.gz* InitBufferHolder(GaldariaBased.gz* self)
+	internal unsafe static GaldariaBased.BufferHolder* InitBufferHolder(GaldariaBased.BufferHolder* self)
 	{
 		*(long*)self = 0L;
 		return self;
@@ -1555,7 +1555,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static void ResetFindDataPtr(GaldariaBased.gy* self)
+	internal unsafe static void ResetFindDataPtr(GaldariaBased.FindDataHolder* self)
 	{
 		ulong findData = (ulong)(*(long*)self);
 		if (findData != 0L)
@@ -1565,7 +1565,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static GaldariaBased.gy* InitFindDataHolder(GaldariaBased.gy* self)
+	internal unsafe static GaldariaBased.FindDataHolder* InitFindDataHolder(GaldariaBased.FindDataHolder* self)
 	{
 		*(long*)self = 0L;
 		return self;

@@ -897,19 +897,19 @@ namespace GaldariaBased
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
 	[NativeCppClass]
-	internal struct gr
+	internal struct FindHandle
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
 	[NativeCppClass]
-	internal struct gy
+	internal struct FindDataHolder
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
 	[NativeCppClass]
-	internal struct gz
+	internal struct BufferHolder
 	{
 	}
 }

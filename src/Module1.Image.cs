@@ -131,7 +131,7 @@ internal partial class Module1
 		return _Dest;
 	}
 
-	internal unsafe static void EmplaceBackCodec(std.pj* self, tag_Codec* _Val)
+	internal unsafe static void EmplaceBackCodec(std.codec_vector* self, tag_Codec* _Val)
 	{
 		tag_Codec** vector = (tag_Codec**)self;
 		if (vector[1] != vector[2])
@@ -153,7 +153,7 @@ internal partial class Module1
 		vector[2] = block + newCapacity;
 	}
 
-	internal unsafe static void TidyCodecVector(std.pj* self)
+	internal unsafe static void TidyCodecVector(std.codec_vector* self)
 	{
 		for (tag_Codec* codec = *(tag_Codec**)self; codec != *((tag_Codec**)self + 1); codec++)
 		{

@@ -59,7 +59,7 @@ internal partial class Module1
 	internal static ATL.CAtlReleaseManagedClassFactories releaseManagedClassFactories;
 
 	[FixedAddressValueType]
-	internal static std.pj codecVector;
+	internal static std.codec_vector codecVector;
 
 	[FixedAddressValueType]
 	internal static msclr.auto_gcroot presentationSlot;
@@ -140,7 +140,7 @@ internal partial class Module1
 				ConstructReleaseFactories(factories);
 			}
 			RegisterModuleCleanup();
-			codecVector = default(std.pj);
+			codecVector = default(std.codec_vector);
 			RegisterCodecCleanup();
 			fixed (msclr.auto_gcroot* slot = &presentationSlot)
 			{
@@ -307,7 +307,7 @@ internal partial class Module1
 
 	internal unsafe static void CleanupCodecs()
 	{
-		fixed (std.pj* codecs = &codecVector)
+		fixed (std.codec_vector* codecs = &codecVector)
 		{
 			DestroyCodecVector(codecs);
 		}

@@ -177,7 +177,7 @@ internal partial class Module1
 		return 0;
 	}
 
-	internal unsafe static void TidyStringVector(std.gs* self)
+	internal unsafe static void TidyStringVector(std.string_vector* self)
 	{
 		for (std.ck* element = *(std.ck**)self; element != *((std.ck**)self + 1); element++)
 		{
@@ -237,7 +237,7 @@ internal partial class Module1
 	/// The deque is the proxy, the map, the map size, the offset and the size, with one node per
 	/// block, so the node at the back sits in block (offset + size) modulo the map size.
 	/// </summary>
-	internal unsafe static void EmplaceBackNode(std.hp* self, GaldariaBased.CDataBuffer2.DataNode* _Val)
+	internal unsafe static void EmplaceBackNode(std.node_deque* self, GaldariaBased.CDataBuffer2.DataNode* _Val)
 	{
 		ulong* deque = (ulong*)self;
 		if (deque[2] <= deque[4] + 1)
@@ -255,7 +255,7 @@ internal partial class Module1
 		deque[4]++;
 	}
 
-	internal unsafe static void DequePushBack(std.hp* self, GaldariaBased.CDataBuffer2.DataNode* _Val)
+	internal unsafe static void DequePushBack(std.node_deque* self, GaldariaBased.CDataBuffer2.DataNode* _Val)
 	{
 		EmplaceBackNode(self, _Val);
 	}
@@ -265,7 +265,7 @@ internal partial class Module1
 	/// their slots; those that had wrapped to the front follow them, wrapping again past the new
 	/// end.
 	/// </summary>
-	internal unsafe static void GrowNodeMap(std.hp* self)
+	internal unsafe static void GrowNodeMap(std.node_deque* self)
 	{
 		ulong* deque = (ulong*)self;
 		GaldariaBased.CDataBuffer2.DataNode** map = (GaldariaBased.CDataBuffer2.DataNode**)deque[1];
@@ -297,7 +297,7 @@ internal partial class Module1
 		deque[2] = newSize;
 	}
 
-	internal unsafe static void TidyNodeMap(std.hp* self)
+	internal unsafe static void TidyNodeMap(std.node_deque* self)
 	{
 		ulong* deque = (ulong*)self;
 		GaldariaBased.CDataBuffer2.DataNode** map = (GaldariaBased.CDataBuffer2.DataNode**)deque[1];

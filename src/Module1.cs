@@ -1391,14 +1391,14 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static std.ck* StringAt(std.gs* self, ulong _Pos)
+	internal unsafe static std.ck* StringAt(std.string_vector* self, ulong _Pos)
 	{
 		// Elements are 32 bytes apart, read from the base pointer at the start of the vector. For
 		// example, position 3 is base + 96. No bounds check is made.
 		return (std.ck*)((long)(_Pos * 32UL) + *(long*)self);
 	}
 
-	internal unsafe static void DestroyStringVector(std.gs* self)
+	internal unsafe static void DestroyStringVector(std.string_vector* self)
 	{
 		TidyStringVector(self);
 	}
@@ -1449,17 +1449,17 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static void PushBackNode(std.hp* self, GaldariaBased.CDataBuffer2.DataNode* _Val)
+	internal unsafe static void PushBackNode(std.node_deque* self, GaldariaBased.CDataBuffer2.DataNode* _Val)
 	{
 		EmplaceBackNode(self, _Val);
 	}
 
-	internal unsafe static void PushNode(std.hp* self, GaldariaBased.CDataBuffer2.DataNode* _Val)
+	internal unsafe static void PushNode(std.node_deque* self, GaldariaBased.CDataBuffer2.DataNode* _Val)
 	{
 		DequePushBack(self, _Val);
 	}
 
-	internal unsafe static void DestroyNodeProxy(std.hp* self)
+	internal unsafe static void DestroyNodeProxy(std.node_deque* self)
 	{
 		// TidyNodeMap runs before the proxy is taken. The proxy slot is nulled before the 16-byte
 		// delete, so the list never points at freed memory.
@@ -1571,26 +1571,26 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static std.iv* GetStringVectorAllocator(std.gs* self)
+	internal unsafe static std.iv* GetStringVectorAllocator(std.string_vector* self)
 	{
 		return (std.iv*)self;
 	}
 
-	internal unsafe static void DestroyStringRange(std.gs* self, std.ck* first, std.ck* last)
+	internal unsafe static void DestroyStringRange(std.string_vector* self, std.ck* first, std.ck* last)
 	{
 	}
 
-	internal unsafe static std.iy* GetListAllocator(std.hp* self)
+	internal unsafe static std.iy* GetListAllocator(std.node_deque* self)
 	{
 		return (std.iy*)self;
 	}
 
-	internal unsafe static std.iz* GetNodeAllocator(std.hp* self)
+	internal unsafe static std.iz* GetNodeAllocator(std.node_deque* self)
 	{
 		return (std.iz*)self;
 	}
 
-	internal unsafe static void DestroyList(std.hp* self)
+	internal unsafe static void DestroyList(std.node_deque* self)
 	{
 	}
 
@@ -1782,12 +1782,12 @@ internal partial class Module1
 		return (std.iz*)self;
 	}
 
-	internal unsafe static std.iy* GetListAllocatorConst(std.hp* self)
+	internal unsafe static std.iy* GetListAllocatorConst(std.node_deque* self)
 	{
 		return (std.iy*)self;
 	}
 
-	internal unsafe static ulong ListMaxSize(std.hp* self)
+	internal unsafe static ulong ListMaxSize(std.node_deque* self)
 	{
 		return 768614336404564650L;
 	}
@@ -1840,7 +1840,7 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static std.iz* GetNodeAllocatorConst(std.hp* self)
+	internal unsafe static std.iz* GetNodeAllocatorConst(std.node_deque* self)
 	{
 		return (std.iz*)self;
 	}
@@ -1972,7 +1972,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal unsafe static std.gs* ForwardStringVector(std.gs* _Val)
+	internal unsafe static std.string_vector* ForwardStringVector(std.string_vector* _Val)
 	{
 		return _Val;
 	}
@@ -2276,17 +2276,17 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static void UninitializedMoveStrings(std.gs* self, std.ck* _First, std.ck* _Last, std.ck* _Dest)
+	internal unsafe static void UninitializedMoveStrings(std.string_vector* self, std.ck* _First, std.ck* _Last, std.ck* _Dest)
 	{
 		MoveStrings(_First, _Last, _Dest, (std.iv*)self);
 	}
 
-	internal unsafe static std.ck* UninitializedCopyStrings(std.gs* self, std.ck* _First, std.ck* _Last, std.ck* _Dest)
+	internal unsafe static std.ck* UninitializedCopyStrings(std.string_vector* self, std.ck* _First, std.ck* _Last, std.ck* _Dest)
 	{
 		return MoveStrings(_First, _Last, _Dest, (std.iv*)self);
 	}
 
-	internal unsafe static ulong StringVectorMaxSize(std.gs* self)
+	internal unsafe static ulong StringVectorMaxSize(std.string_vector* self)
 	{
 		return 576460752303423487L;
 	}
@@ -2352,12 +2352,12 @@ internal partial class Module1
 		return 576460752303423487L;
 	}
 
-	internal unsafe static std.iv* GetStringVectorAllocatorConst(std.gs* self)
+	internal unsafe static std.iv* GetStringVectorAllocatorConst(std.string_vector* self)
 	{
 		return (std.iv*)self;
 	}
 
-	internal unsafe static void UninitializedMoveStringsTagged(std.gs* self, std.ck* _First, std.ck* _Last, std.ck* _Dest, std.gi tag)
+	internal unsafe static void UninitializedMoveStringsTagged(std.string_vector* self, std.ck* _First, std.ck* _Last, std.ck* _Dest, std.gi tag)
 	{
 		MoveStrings(_First, _Last, _Dest, (std.iv*)self);
 	}
@@ -2987,29 +2987,29 @@ internal partial class Module1
 		return LoadFromBitmap(self, bitmap);
 	}
 
-	internal unsafe static tag_Codec* CodecAt(std.pj* self, ulong _Pos)
+	internal unsafe static tag_Codec* CodecAt(std.codec_vector* self, ulong _Pos)
 	{
 		// Codec records are 152 bytes apart, e.g. position 2 is base + 304. No bounds check is
 		// made.
 		return (tag_Codec*)((long)(_Pos * 152UL) + *(long*)self);
 	}
 
-	internal unsafe static void PushCodec(std.pj* self, tag_Codec* _Val)
+	internal unsafe static void PushCodec(std.codec_vector* self, tag_Codec* _Val)
 	{
 		EmplaceBackCodec(self, _Val);
 	}
 
-	internal unsafe static void DestroyCodecVector(std.pj* self)
+	internal unsafe static void DestroyCodecVector(std.codec_vector* self)
 	{
 		TidyCodecVector(self);
 	}
 
-	internal unsafe static std.qj* GetCodecAllocator(std.pj* self)
+	internal unsafe static std.qj* GetCodecAllocator(std.codec_vector* self)
 	{
 		return (std.qj*)self;
 	}
 
-	internal unsafe static void DestroyCodecRange(std.pj* self, tag_Codec* first, tag_Codec* last)
+	internal unsafe static void DestroyCodecRange(std.codec_vector* self, tag_Codec* first, tag_Codec* last)
 	{
 	}
 
@@ -3177,17 +3177,17 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void UninitializedMoveCodecs(std.pj* self, tag_Codec* _First, tag_Codec* _Last, tag_Codec* _Dest)
+	internal unsafe static void UninitializedMoveCodecs(std.codec_vector* self, tag_Codec* _First, tag_Codec* _Last, tag_Codec* _Dest)
 	{
 		CopyCodecs(_First, _Last, _Dest, (std.qj*)self);
 	}
 
-	internal unsafe static tag_Codec* UninitializedCopyCodecs(std.pj* self, tag_Codec* _First, tag_Codec* _Last, tag_Codec* _Dest)
+	internal unsafe static tag_Codec* UninitializedCopyCodecs(std.codec_vector* self, tag_Codec* _First, tag_Codec* _Last, tag_Codec* _Dest)
 	{
 		return CopyCodecs(_First, _Last, _Dest, (std.qj*)self);
 	}
 
-	internal unsafe static ulong CodecVectorMaxSize(std.pj* self)
+	internal unsafe static ulong CodecVectorMaxSize(std.codec_vector* self)
 	{
 		return 121360158379668102L;
 	}
@@ -3222,12 +3222,12 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static std.qj* GetCodecAllocatorConst(std.pj* self)
+	internal unsafe static std.qj* GetCodecAllocatorConst(std.codec_vector* self)
 	{
 		return (std.qj*)self;
 	}
 
-	internal unsafe static void UninitializedMoveCodecsTagged(std.pj* self, tag_Codec* _First, tag_Codec* _Last, tag_Codec* _Dest, std.gi tag)
+	internal unsafe static void UninitializedMoveCodecsTagged(std.codec_vector* self, tag_Codec* _First, tag_Codec* _Last, tag_Codec* _Dest, std.gi tag)
 	{
 		CopyCodecs(_First, _Last, _Dest, (std.qj*)self);
 	}

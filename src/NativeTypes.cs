@@ -386,7 +386,7 @@ namespace std
 	// vector of strings: first, last, end.
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
 	[NativeCppClass]
-	internal struct gs
+	internal struct string_vector
 	{
 	}
 
@@ -411,7 +411,7 @@ namespace std
 	// deque of DataNodes: proxy, map, map size, offset, size.
 	[StructLayout(LayoutKind.Sequential, Size = 40)]
 	[NativeCppClass]
-	internal struct hp
+	internal struct node_deque
 	{
 	}
 
@@ -539,7 +539,7 @@ namespace std
 	// vector of codec records: first, last, end.
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
 	[NativeCppClass]
-	internal struct pj
+	internal struct codec_vector
 	{
 	}
 

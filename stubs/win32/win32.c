@@ -1,5 +1,5 @@
 /* Stand-in for the Windows API on Linux: the KERNEL32, WINMM, ole32, OLEAUT32, MSVCP140 and C
- * runtime entries that the module's jobs call, the module's statically linked ATL module object,
+ * runtime entries that the module calls, the module's statically linked ATL module object,
  * and GDI+'s bitmap-from-stream constructors, each doing its work with POSIX calls (and libgdiplus
  * for the decoding). Mono reaches it through the dllmap in src/Module1.dll.config. */
 #define _GNU_SOURCE

@@ -133,17 +133,17 @@ public unsafe class ImageTests
 			{
 				*(std.cl*)((byte*)record + 16 + 32 * s) = NativeStrings.Wide(new string(*(char**)(encoder + strings[s])));
 			}
-			Module1.PushCodec((std.pj*)vector, record);
+			Module1.PushCodec((std.codec_vector*)vector, record);
 			Module1.DestroyCodec(null, record);
 		}
 		Assert.Equal(count, (int)(vector[1] - vector[0]));
 		for (int i = 0; i < count; i++)
 		{
-			tag_Codec* codec = Module1.CodecAt((std.pj*)vector, (ulong)i);
+			tag_Codec* codec = Module1.CodecAt((std.codec_vector*)vector, (ulong)i);
 			Assert.True(Module1.IsEqualGuid((_GUID*)codec, (_GUID*)(encoders + 104 * i)));
 			Assert.True(Module1.WideStringEquals((std.cl*)((byte*)codec + 112), *(char**)(encoders + 104 * i + 64)));
 		}
-		Module1.DestroyCodecVector((std.pj*)vector);
+		Module1.DestroyCodecVector((std.codec_vector*)vector);
 		Assert.True(vector[0] == null && vector[1] == null && vector[2] == null);
 		Marshal.FreeHGlobal((IntPtr)encoders);
 	}

@@ -76,18 +76,18 @@ public unsafe class StdTests
 		std.ck** vector = stackalloc std.ck*[3];
 		vector[0] = Module1.AllocateStrings(null, 2);
 		vector[1] = vector[2] = vector[0] + 2;
-		Module1.UninitializedMoveStrings((std.gs*)vector, source, source + 2, vector[0]);
-		Assert.True(Module1.StringEquals(Module1.StringAt((std.gs*)vector, 0), Win32StandInTests.Ansi("first, long enough for the heap")));
-		Assert.True(Module1.StringEquals(Module1.StringAt((std.gs*)vector, 1), Win32StandInTests.Ansi("second")));
+		Module1.UninitializedMoveStrings((std.string_vector*)vector, source, source + 2, vector[0]);
+		Assert.True(Module1.StringEquals(Module1.StringAt((std.string_vector*)vector, 0), Win32StandInTests.Ansi("first, long enough for the heap")));
+		Assert.True(Module1.StringEquals(Module1.StringAt((std.string_vector*)vector, 1), Win32StandInTests.Ansi("second")));
 		Assert.True(Module1.StringEquals(&source[0], Win32StandInTests.Ansi("")));
-		Module1.DestroyStringVector((std.gs*)vector);
+		Module1.DestroyStringVector((std.string_vector*)vector);
 		Assert.True(vector[0] == null && vector[1] == null && vector[2] == null);
 	}
 
 	[Fact]
 	public void QueuedNodesKeepTheirOrderAcrossMapGrowth()
 	{
-		std.hp deque = default(std.hp);
+		std.node_deque deque = default(std.node_deque);
 		ulong* fields = (ulong*)&deque;
 		long* node = stackalloc long[3];
 		for (long i = 0; i < 20; i++)
